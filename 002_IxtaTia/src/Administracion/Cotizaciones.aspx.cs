@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Generico.Coneccion;
+using System.Data.SqlClient;
+
+namespace Administracion
+{
+    public partial class Cotizaciones : System.Web.UI.Page
+    {
+        /// <summary>
+        /// The page has no server-side logic on load.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace IxtaTia
+{
+    public partial class ArticulosLeidos
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.ListView ListView1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace IxtaTia
+{
+    public partial class CotizacionNueva
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

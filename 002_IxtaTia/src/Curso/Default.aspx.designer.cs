@@ -1,0 +1,7 @@
+namespace IxtaTia.Curso
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,9 @@
+namespace IxtaTia
+{
+    public partial class Encuestas
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace IxtaTia
+{
+    public partial class RecuperarPassword
+    {
+        protected global::System.Web.UI.WebControls.PasswordRecovery PasswordRecovery1;
+    }
+}

@@ -1,0 +1,8 @@
+namespace IxtaTia
+{
+    public partial class Valorar
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+    }
+}
