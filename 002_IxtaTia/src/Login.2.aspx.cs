@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 namespace IxtaTia
 {
-    public partial class Login
+    public partial class Login : System.Web.UI.Page
     {
     }
 }
