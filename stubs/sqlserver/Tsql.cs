@@ -464,7 +464,7 @@ class Motor
         var escala = Regex.Match(tipo, @"^(numeric|decimal)\(\d+,(\d+)\)$");
         if (tipo.Contains("char"))
         {
-            if (estilo == 103) return "strftime('%d/%m/%Y', " + Traducir(t, a, b) + ")";
+            if (estilo is 103 or 112) return "strftime('" + (estilo == 103 ? "%d/%m/%Y" : "%Y%m%d") + "', " + Traducir(t, a, b) + ")";
             if (t[a].U == "CAST" && Cierre(t, a + 1) == b - 1)
             {
                 int como = Separador(t, a + 2, b - 1, "AS");

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="IxtaTia.CotizacionNueva" %>
+<!DOCTYPE html>
+<html>
+<head><title>IxtaTia - Cotizaciones</title></head>
+<body>
+    <form id="form1" runat="server">
+        <h1>Cotizaciones</h1>
+    </form>
+</body>
+</html>

@@ -1,0 +1,18 @@
+// Llama a un método [WebMethod] de la página actual con JSON, como lo hace PageMethods.
+function llamar(metodo, datos, listo) {
+    var x = new XMLHttpRequest();
+    x.open("POST", location.pathname + "/" + metodo);
+    x.setRequestHeader("Content-Type", "application/json; charset=utf-8");
+    x.onload = function () { listo(JSON.parse(x.responseText).d); };
+    x.send(JSON.stringify(datos || {}));
+}
+// Devuelve una función que pone el HTML recibido en el elemento id.
+function mostrar(id) {
+    return function (html) { document.getElementById(id).innerHTML = html; };
+}
+function mostrarFecha() {
+    llamar("strFecha", { str: "" }, mostrar("fecha"));
+}
+function parametro(nombre) {
+    return new URLSearchParams(location.search).get(nombre) || "";
+}

@@ -1,0 +1,53 @@
+using System.Net;
+using System.Text;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+
+namespace IxtaTia.Tests;
+
+/// <summary>A browser's view of the running site (started by probar.sh): pages, postbacks, page methods.</summary>
+public class Sitio
+{
+    public const string Raiz = "http://127.0.0.1:8080/";
+    readonly HttpClient http = new(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Raiz) };
+    public string Html { get; private set; } = "";
+    string ruta = "";
+
+    public string Abrir(string ruta)
+    {
+        this.ruta = ruta;
+        var r = http.GetAsync(ruta).Result;
+        Html = r.Content.ReadAsStringAsync().Result;
+        Assert.True(r.IsSuccessStatusCode, ruta + ": " + Html);
+        return Html;
+    }
+
+    /// <summary>Posts the open page's form back with its hidden fields, the given fields and the control that posts.</summary>
+    public string Enviar(Dictionary<string, string> campos, string control = "", bool esBoton = true)
+    {
+        var datos = Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>")
+            .Select(m => (Atributo(m.Value, "name"), WebUtility.HtmlDecode(Atributo(m.Value, "value"))))
+            .ToDictionary(x => x.Item1, x => x.Item2);
+        foreach (var c in campos) datos[c.Key] = c.Value;
+        if (esBoton && control != "") datos[control] = "Enviar";
+        else datos["__EVENTTARGET"] = control;
+        var r = http.PostAsync(ruta, new FormUrlEncodedContent(datos)).Result;
+        Html = r.Content.ReadAsStringAsync().Result;
+        Assert.True(r.IsSuccessStatusCode, ruta + ": " + Html);
+        return Html;
+    }
+
+    /// <summary>Calls a [WebMethod] of a page as its script does and returns the "d" member.</summary>
+    public JsonElement Metodo(string pagina, string metodo, object argumentos)
+    {
+        var cuerpo = new StringContent(JsonSerializer.Serialize(argumentos), Encoding.UTF8, "application/json");
+        var r = http.PostAsync(pagina + "/" + metodo, cuerpo).Result;
+        var texto = r.Content.ReadAsStringAsync().Result;
+        Assert.True(r.IsSuccessStatusCode, pagina + "/" + metodo + ": " + texto);
+        return JsonDocument.Parse(texto).RootElement.GetProperty("d");
+    }
+
+    public string Texto(string pagina, string metodo, object argumentos) => Metodo(pagina, metodo, argumentos).GetString();
+
+    static string Atributo(string etiqueta, string nombre) => Regex.Match(etiqueta, nombre + "=\"([^\"]*)\"").Groups[1].Value;
+}

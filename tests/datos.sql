@@ -1,0 +1,1 @@
+-- Filas de las pruebas (se cargan sobre una base nueva).
