@@ -6,6 +6,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 raiz=$PWD
 mkdir -p run/correo
+[ -d run/rofex ] || cp -r stubs/rofex/datos run/rofex
 dotnet build IxtaTia.slnx -v q -nologo > run/build.log || { cat run/build.log; exit 1; }
 # El formulario de contacto envía por mail.portal-noticias.example: ese nombre apunta a esta máquina.
 grep -q "mail.portal-noticias.example" /etc/hosts || echo "127.0.0.1 mail.portal-noticias.example" >> /etc/hosts

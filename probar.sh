@@ -4,7 +4,7 @@ set -uo pipefail
 cd "$(dirname "$0")"
 ./instalar.sh || exit 1
 ./detener.sh
-rm -rf run/IxtaTia.db* run/correo
+rm -rf run/IxtaTia.db* run/correo run/rofex
 ./iniciar.sh tests/datos.sql || { ./detener.sh; exit 1; }
 dotnet test tests/IxtaTia.Tests.csproj -nologo 2>&1 | tee run/pruebas.log
 rc=${PIPESTATUS[0]}

@@ -9,6 +9,7 @@ namespace IxtaTia.Tests;
 public class Sitio
 {
     public const string Raiz = "http://127.0.0.1:8080/";
+    public static readonly string Repositorio = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
     readonly HttpClient http = new(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Raiz) };
     public string Html { get; private set; } = "";
     string ruta = "";
@@ -48,6 +49,9 @@ public class Sitio
     }
 
     public string Texto(string pagina, string metodo, object argumentos) => Metodo(pagina, metodo, argumentos).GetString();
+
+    /// <summary>The __doPostBack target of the open page's link whose text is texto (a pager's page number).</summary>
+    public string Destino(string texto) => Regex.Match(Html, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\">" + texto + "<").Groups[1].Value;
 
     static string Atributo(string etiqueta, string nombre) => Regex.Match(etiqueta, nombre + "=\"([^\"]*)\"").Groups[1].Value;
 }

@@ -18,7 +18,7 @@ namespace IxtaTia
             if (System.Web.HttpContext.Current.Session["IdUsuario"] != null)
             {
                 string strScript = "<span id=\"usuario\" class=\"usuario\">Usuario:" + HttpUtility.HtmlEncode(System.Web.HttpContext.Current.Session["Usuario"].ToString()) + "</span>";
-                ClientScript.RegisterStartupScript(this.GetType(), "key", "$(\"#Datosloginaspx\").html(" + strScript + ");");
+                ClientScript.RegisterStartupScript(this.GetType(), "key", "$(\"#Datosloginaspx\").html('" + strScript + "');", true);
             }
         }
        

@@ -16,3 +16,16 @@ function mostrarFecha() {
 function parametro(nombre) {
     return new URLSearchParams(location.search).get(nombre) || "";
 }
+// Comentario de un artículo (Comenta.aspx, Valorar.aspx): strComentar dice si el visitante puede comentar.
+function iniciarComentario() {
+    llamar("strComentar", {}, function (s) {
+        document.getElementById("comentar").innerHTML = s == "Comentar"
+            ? '<textarea id="comentario"></textarea><button type="button" onclick="comentar()">Comentar</button>'
+            : "Ingrese al sitio para comentar.";
+    });
+}
+function comentar() {
+    llamar("NewComentar", { Comentario: document.getElementById("comentario").value }, function () {
+        document.getElementById("comentar").innerHTML = "Gracias por su comentario.";
+    });
+}
