@@ -23,12 +23,24 @@ public class Sitio
         return Html;
     }
 
-    /// <summary>Posts the open page's form back with its hidden fields, the given fields and the control that posts.</summary>
+    /// <summary>Posts the open page's form back as a browser does (its fields as they are, then the given ones) with the control that posts.</summary>
     public string Enviar(Dictionary<string, string> campos, string control = "", bool esBoton = true)
     {
-        var datos = Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>")
-            .Select(m => (Atributo(m.Value, "name"), WebUtility.HtmlDecode(Atributo(m.Value, "value"))))
-            .ToDictionary(x => x.Item1, x => x.Item2);
+        var datos = new Dictionary<string, string>();
+        foreach (Match m in Regex.Matches(Html, "<input[^>]*>"))
+        {
+            string tipo = Atributo(m.Value, "type");
+            if (tipo is "submit" or "button" or "image" || (tipo is "checkbox" or "radio" && !m.Value.Contains("checked"))) continue;
+            datos[Atributo(m.Value, "name")] = WebUtility.HtmlDecode(tipo is "checkbox" or "radio" && Atributo(m.Value, "value") == "" ? "on" : Atributo(m.Value, "value"));
+        }
+        foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+        {
+            var opcion = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+            if (!opcion.Success) opcion = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"");
+            datos[m.Groups[1].Value] = WebUtility.HtmlDecode(opcion.Groups[1].Value);
+        }
+        foreach (Match m in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+            datos[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
         foreach (var c in campos) datos[c.Key] = c.Value;
         if (esBoton && control != "") datos[control] = "Enviar";
         else datos["__EVENTTARGET"] = control;

@@ -14,7 +14,8 @@
         <asp:RadioButton ID="rdNoticas" runat="server" GroupName="Seccion" Text="Noticias" /><br />
         Desde <asp:TextBox ID="txtDesde" runat="server" /> Hasta <asp:TextBox ID="txtHasta" runat="server" /> (dd/mm/aaaa)<br />
         Autor <asp:TextBox ID="txtAutor" runat="server" /> Institución <asp:TextBox ID="txtInstitucion" runat="server" /><br />
-        <asp:RadioButton ID="rdValorados" runat="server" GroupName="Orden" Text="Más valorados" />
+        <%-- Mono valida al volver también un grupo sin marcar (y falla); por eso uno queda marcado de entrada. --%>
+        <asp:RadioButton ID="rdValorados" runat="server" GroupName="Orden" Text="Más valorados" Checked="true" />
         <asp:RadioButton ID="rdLeido" runat="server" GroupName="Orden" Text="Más leídos" />
         <asp:LinkButton ID="btnBuscar" runat="server" OnClick="btnBuscar_Click">Buscar</asp:LinkButton>
         <asp:HiddenField ID="hidflag" runat="server" />
