@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 raiz=$PWD
-mkdir -p run/correo
+mkdir -p run/correo/tmp run/correo/new run/correo/cur
 [ -d run/rofex ] || cp -r stubs/rofex/datos run/rofex
 dotnet build IxtaTia.slnx -v q -nologo > run/build.log || { cat run/build.log; exit 1; }
 # El formulario de contacto envía por mail.portal-noticias.example: ese nombre apunta a esta máquina.

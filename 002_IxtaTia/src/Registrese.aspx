@@ -5,6 +5,8 @@
 <body onload="mostrarFecha();">
     <div id="fecha"></div>
     <form runat="server">
+        <%-- En Mono, ScriptManager.RegisterStartupScript no escribe nada si la página no tiene un ScriptManager. --%>
+        <asp:ScriptManager runat="server" />
         <asp:CreateUserWizard ID="CreateUserWizard1" runat="server" OnCreatedUser="CreateUserWizard1_CreatedUser" LoginCreatedUser="false">
             <WizardSteps>
                 <asp:CreateUserWizardStep ID="CreateUserWizardStep1" runat="server">
