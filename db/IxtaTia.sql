@@ -299,3 +299,99 @@ CREATE PROCEDURE sp_Login @user nvarchar(256), @pwd nvarchar(128)
 AS
     SELECT Id, Nombre, Apellido FROM Personas WHERE Apodo = @user AND password = @pwd;
 GO
+
+-- Membresía de ASP.NET: lo que llama el SqlMembershipProvider de Mono para registrarse, ingresar, cambiar y
+-- recuperar la contraseña (una tabla por aplicación y usuario).
+CREATE TABLE aspnet_SchemaVersions (Feature nvarchar(128) NOT NULL, CompatibleSchemaVersion nvarchar(128) NOT NULL);
+CREATE TABLE aspnet_Membership (UserId uniqueidentifier PRIMARY KEY, ApplicationName nvarchar(256) NOT NULL, UserName nvarchar(256) NOT NULL,
+    LoweredUserName nvarchar(256) NOT NULL, Email nvarchar(256), Password nvarchar(128) NOT NULL, PasswordFormat int NOT NULL,
+    PasswordSalt nvarchar(128) NOT NULL, PasswordQuestion nvarchar(256), PasswordAnswer nvarchar(128), IsApproved bit NOT NULL,
+    IsLockedOut bit NOT NULL DEFAULT 0, CreateDate datetime NOT NULL, LastLoginDate datetime NOT NULL, LastActivityDate datetime NOT NULL,
+    LastPasswordChangedDate datetime NOT NULL, LastLockoutDate datetime NOT NULL, FailedPasswordAttemptCount int NOT NULL DEFAULT 0,
+    FailedPasswordAnswerAttemptCount int NOT NULL DEFAULT 0, Comment nvarchar(max));
+INSERT INTO aspnet_SchemaVersions (Feature, CompatibleSchemaVersion) VALUES (N'membership', N'1');
+GO
+CREATE PROCEDURE aspnet_CheckSchemaVersion @Feature nvarchar(128), @CompatibleSchemaVersion nvarchar(128)
+AS
+BEGIN
+    IF EXISTS (SELECT 1 FROM aspnet_SchemaVersions WHERE Feature = LOWER(@Feature) AND CompatibleSchemaVersion = @CompatibleSchemaVersion)
+        RETURN 0;
+    RETURN 1;
+END
+GO
+-- Devuelve 6 si el usuario ya existe y 7 si el correo se repite y debe ser único.
+CREATE PROCEDURE aspnet_Membership_CreateUser @ApplicationName nvarchar(256), @UserName nvarchar(256), @Password nvarchar(128),
+    @PasswordSalt nvarchar(128), @Email nvarchar(256) = NULL, @PasswordQuestion nvarchar(256) = NULL, @PasswordAnswer nvarchar(128) = NULL,
+    @IsApproved bit, @CurrentTimeUtc datetime, @CreateDate datetime, @UniqueEmail int = 0, @PasswordFormat int = 0, @UserId uniqueidentifier OUTPUT
+AS
+BEGIN
+    IF EXISTS (SELECT 1 FROM aspnet_Membership WHERE ApplicationName = @ApplicationName AND LoweredUserName = LOWER(@UserName))
+        RETURN 6;
+    IF @UniqueEmail = 1 AND EXISTS (SELECT 1 FROM aspnet_Membership WHERE ApplicationName = @ApplicationName AND LOWER(Email) = LOWER(@Email))
+        RETURN 7;
+    INSERT INTO aspnet_Membership (UserId, ApplicationName, UserName, LoweredUserName, Email, Password, PasswordFormat, PasswordSalt,
+        PasswordQuestion, PasswordAnswer, IsApproved, CreateDate, LastLoginDate, LastActivityDate, LastPasswordChangedDate, LastLockoutDate)
+    VALUES (@UserId, @ApplicationName, @UserName, LOWER(@UserName), @Email, @Password, @PasswordFormat, @PasswordSalt,
+        @PasswordQuestion, @PasswordAnswer, @IsApproved, @CreateDate, @CreateDate, @CreateDate, @CreateDate, '17540101');
+    RETURN 0;
+END
+GO
+CREATE PROCEDURE aspnet_Membership_GetUserByName @ApplicationName nvarchar(256), @UserName nvarchar(256), @CurrentTimeUtc datetime,
+    @UpdateLastActivity bit = 0
+AS
+BEGIN
+    IF @UpdateLastActivity = 1
+        UPDATE aspnet_Membership SET LastActivityDate = @CurrentTimeUtc
+        WHERE ApplicationName = @ApplicationName AND LoweredUserName = LOWER(@UserName);
+    SELECT Email, PasswordQuestion, Comment, IsApproved, CreateDate, LastLoginDate, LastActivityDate, LastPasswordChangedDate, UserId,
+        IsLockedOut, LastLockoutDate
+    FROM aspnet_Membership WHERE ApplicationName = @ApplicationName AND LoweredUserName = LOWER(@UserName);
+END
+GO
+CREATE PROCEDURE aspnet_Membership_GetPasswordWithFormat @ApplicationName nvarchar(256), @UserName nvarchar(256),
+    @UpdateLastLoginActivityDate bit, @CurrentTimeUtc datetime
+AS
+    SELECT Password, PasswordFormat, PasswordSalt, FailedPasswordAttemptCount, FailedPasswordAnswerAttemptCount, IsApproved, LastLoginDate,
+        LastActivityDate
+    FROM aspnet_Membership WHERE ApplicationName = @ApplicationName AND LoweredUserName = LOWER(@UserName);
+GO
+-- Tras una contraseña errada cuenta el intento y bloquea al llegar al máximo; tras una correcta pone la cuenta en cero.
+CREATE PROCEDURE aspnet_Membership_UpdateUserInfo @ApplicationName nvarchar(256), @UserName nvarchar(256), @IsPasswordCorrect bit,
+    @UpdateLastLoginActivityDate bit, @MaxInvalidPasswordAttempts int, @PasswordAttemptWindow int, @CurrentTimeUtc datetime,
+    @LastLoginDate datetime, @LastActivityDate datetime
+AS
+BEGIN
+    IF @IsPasswordCorrect = 1
+        UPDATE aspnet_Membership SET FailedPasswordAttemptCount = 0,
+            LastLoginDate = CASE WHEN @UpdateLastLoginActivityDate = 1 THEN @LastLoginDate ELSE LastLoginDate END,
+            LastActivityDate = CASE WHEN @UpdateLastLoginActivityDate = 1 THEN @LastActivityDate ELSE LastActivityDate END
+        WHERE ApplicationName = @ApplicationName AND LoweredUserName = LOWER(@UserName);
+    ELSE
+        UPDATE aspnet_Membership SET FailedPasswordAttemptCount = FailedPasswordAttemptCount + 1,
+            IsLockedOut = CASE WHEN FailedPasswordAttemptCount + 1 >= @MaxInvalidPasswordAttempts THEN 1 ELSE IsLockedOut END,
+            LastLockoutDate = CASE WHEN FailedPasswordAttemptCount + 1 >= @MaxInvalidPasswordAttempts THEN @CurrentTimeUtc ELSE LastLockoutDate END
+        WHERE ApplicationName = @ApplicationName AND LoweredUserName = LOWER(@UserName);
+    RETURN 0;
+END
+GO
+CREATE PROCEDURE aspnet_Membership_SetPassword @ApplicationName nvarchar(256), @UserName nvarchar(256), @NewPassword nvarchar(128),
+    @PasswordSalt nvarchar(128), @CurrentTimeUtc datetime, @PasswordFormat int = 0
+AS
+BEGIN
+    UPDATE aspnet_Membership SET Password = @NewPassword, PasswordFormat = @PasswordFormat, PasswordSalt = @PasswordSalt,
+        LastPasswordChangedDate = @CurrentTimeUtc
+    WHERE ApplicationName = @ApplicationName AND LoweredUserName = LOWER(@UserName);
+    RETURN 0;
+END
+GO
+-- Devuelve 99 si la cuenta está bloqueada.
+CREATE PROCEDURE aspnet_Membership_GetPassword @ApplicationName nvarchar(256), @UserName nvarchar(256), @MaxInvalidPasswordAttempts int,
+    @PasswordAttemptWindow int, @CurrentTimeUtc datetime, @PasswordAnswer nvarchar(128) = NULL
+AS
+BEGIN
+    IF EXISTS (SELECT 1 FROM aspnet_Membership WHERE ApplicationName = @ApplicationName AND LoweredUserName = LOWER(@UserName) AND IsLockedOut = 1)
+        RETURN 99;
+    SELECT Password, PasswordFormat FROM aspnet_Membership WHERE ApplicationName = @ApplicationName AND LoweredUserName = LOWER(@UserName);
+    RETURN 0;
+END
+GO

@@ -7,7 +7,7 @@
     <form runat="server">
         <%-- En Mono, ScriptManager.RegisterStartupScript no escribe nada si la página no tiene un ScriptManager. --%>
         <asp:ScriptManager runat="server" />
-        <asp:CreateUserWizard ID="CreateUserWizard1" runat="server" OnCreatedUser="CreateUserWizard1_CreatedUser" LoginCreatedUser="false">
+        <asp:CreateUserWizard ID="CreateUserWizard1" runat="server" OnCreatedUser="CreateUserWizard1_CreatedUser" LoginCreatedUser="false" CreateUserButtonText="Registrarse">
             <WizardSteps>
                 <asp:CreateUserWizardStep ID="CreateUserWizardStep1" runat="server">
                     <ContentTemplate>

@@ -72,7 +72,7 @@ class Motor
             Sentencias(Tokenizar(texto), c);
             c.R.Done(0xFD, 0, 0);
         }
-        catch (Exception e) { c.R.Error(e.Message); c.R.Done(0xFD, 2, 0); }
+        catch (Exception e) { Console.Error.WriteLine(e.Message); c.R.Error(e.Message); c.R.Done(0xFD, 2, 0); }
         return c.R.Bytes();
     }
 
@@ -114,7 +114,7 @@ class Motor
                 }
             c.R.Done(0xFE, 0, 0);
         }
-        catch (Exception e) { c.R.Error(e.Message); c.R.Done(0xFE, 2, 0); }
+        catch (Exception e) { Console.Error.WriteLine(nombre + ": " + e.Message); c.R.Error(e.Message); c.R.Done(0xFE, 2, 0); }
         return c.R.Bytes();
     }
 
@@ -312,7 +312,7 @@ class Motor
 
     static readonly string[] Fechas = { "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-dd", "yyyyMMdd", "yyyyMMdd HH:mm:ss", "yyyy-MM-ddTHH:mm:ss.FFFFFFF", "dd/MM/yyyy", "dd/MM/yyyy HH:mm:ss", "M/d/yyyy h:mm:ss tt" };
 
-    public static DateTime AFecha(object v) => v is DateTime d ? d : DateTime.ParseExact(((string)v).Trim(), Fechas, Inv, DateTimeStyles.None);
+    public static DateTime AFecha(object v) => v is DateTime d ? d : DateTime.ParseExact(Convert.ToString(v, Inv).Trim(), Fechas, Inv, DateTimeStyles.None);
 
     // A value as SQL Server converts it to a parameter's or variable's declared type.
     static object ATipo(object v, string tipo)
