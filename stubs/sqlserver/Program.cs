@@ -84,7 +84,6 @@ class Sesion
                     case 0x10: Enviar(Login()); break;
                     case 0x01: Enviar(motor.Lote(cn, Lector.SinCabeceras(datos))); break;
                     case 0x03: Enviar(Rpc(cn, datos)); break;
-                    case 0x0E: Enviar(motor.Transaccion(cn, datos)); break;
                     case 0x06: var r = new Respuesta(); r.Done(0xFD, 0x20, 0); Enviar(r.Bytes()); break;
                 }
             }
@@ -162,13 +161,13 @@ class Sesion
         var l = new Lector(datos);
         l.SaltarCabeceras();
         int largo = l.U16();
-        string nombre = largo == 0xFFFF ? (l.U16() == 10 ? "sp_executesql" : "?") : l.Ucs(largo);
+        string nombre = l.Ucs(largo);
         l.U16();
         var parametros = new List<Parametro>();
         while (!l.Fin && l.Mira() != 0x80 && l.Mira() != 0xFF)
         {
             var p = new Parametro { Nombre = l.Ucs(l.U8()), Estado = l.U8() };
-            (p.Tipo, p.Valor) = l.ValorTipado();
+            p.Valor = l.ValorTipado();
             parametros.Add(p);
         }
         return motor.Procedimiento(cn, nombre, parametros);
@@ -179,7 +178,6 @@ class Parametro
 {
     public string Nombre;
     public byte Estado;   // 1 = OUTPUT, 2 = sent without value (takes the declared default)
-    public byte Tipo;
     public object Valor;
 }
 
@@ -203,7 +201,7 @@ class Lector
         return Encoding.Unicode.GetString(datos, n, datos.Length - n);
     }
 
-    public (byte, object) ValorTipado()
+    public object ValorTipado()
     {
         byte t = U8();
         switch (t)
@@ -212,42 +210,36 @@ class Lector
             {
                 U8();
                 int n = U8();
-                if (n == 0) return (t, null);
+                if (n == 0) return null;
                 var v = Bytes(n);
-                return (t, t switch
+                return t switch
                 {
                     0x26 => n switch { 1 => v[0], 2 => BitConverter.ToInt16(v), 4 => BitConverter.ToInt32(v), _ => BitConverter.ToInt64(v) },
                     0x68 => v[0] != 0,
                     0x6D => n == 4 ? BitConverter.ToSingle(v) : BitConverter.ToDouble(v),
                     0x24 => new Guid(v),
                     _ => Respuesta.Base.AddDays(BitConverter.ToInt32(v)).AddMilliseconds(BitConverter.ToUInt32(v, 4) * 10 / 3.0),
-                });
+                };
             }
             case 0x6A: case 0x6C:
             {
                 U8(); U8();
                 byte escala = U8();
                 int n = U8();
-                if (n == 0) return (t, null);
+                if (n == 0) return null;
                 bool positivo = U8() == 1;
                 var m = Bytes(n - 1);
                 Array.Resize(ref m, 12);
-                return (t, new decimal(BitConverter.ToInt32(m, 0), BitConverter.ToInt32(m, 4), BitConverter.ToInt32(m, 8), !positivo, escala));
+                return new decimal(BitConverter.ToInt32(m, 0), BitConverter.ToInt32(m, 4), BitConverter.ToInt32(m, 8), !positivo, escala);
             }
             case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
             {
                 int max = U16();
                 if (t != 0xA5 && t != 0xAD) Bytes(5);
                 var v = max == 0xFFFF ? Plp() : Corto();
-                if (v == null) return (t, null);
-                return (t, t switch { 0xE7 or 0xEF => Encoding.Unicode.GetString(v), 0xA7 or 0xAF => Encoding.Latin1.GetString(v), _ => v });
+                if (v == null) return null;
+                return t switch { 0xE7 or 0xEF => Encoding.Unicode.GetString(v), 0xA7 or 0xAF => Encoding.Latin1.GetString(v), _ => v };
             }
-            case 0x30: return (t, U8());
-            case 0x34: return (t, BitConverter.ToInt16(Bytes(2)));
-            case 0x38: return (t, BitConverter.ToInt32(Bytes(4)));
-            case 0x7F: return (t, BitConverter.ToInt64(Bytes(8)));
-            case 0x3E: return (t, BitConverter.ToDouble(Bytes(8)));
-            case 0x32: return (t, U8() != 0);
             default: throw new NotSupportedException("TDS type 0x" + t.ToString("X2"));
         }
     }

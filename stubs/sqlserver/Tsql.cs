@@ -1,6 +1,6 @@
 // Part of the SQL Server stand-in (see Program.cs): runs T-SQL on SQLite. It translates only the
 // constructs that db/IxtaTia.sql and the code send, and interprets procedure bodies made of
-// BEGIN/END, IF/ELSE, DECLARE, SET @x, RETURN and plain statements ended by ';'.
+// BEGIN/END, IF/ELSE, RETURN and plain statements ended by ';'.
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -33,7 +33,7 @@ class Contexto
 class Motor
 {
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
-    static readonly HashSet<string> Inicios = new() { "BEGIN", "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "RETURN", "DECLARE", "IF", "WITH" };
+    static readonly HashSet<string> Inicios = new() { "BEGIN", "SELECT", "INSERT", "UPDATE", "DELETE", "RETURN", "IF" };
     static readonly HashSet<string> FuncionesTexto = new() { "REPLACE", "LTRIM", "RTRIM", "UPPER", "LOWER", "SUBSTRING", "LEFT", "RIGHT" };
     readonly string cadena;
     readonly Dictionary<string, Procedimiento> procedimientos = new(StringComparer.OrdinalIgnoreCase);
@@ -83,28 +83,20 @@ class Motor
         {
             nombre = nombre.Replace("[", "").Replace("]", "");
             if (nombre.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase)) nombre = nombre[4..];
-            if (nombre == "sp_executesql")
+            if (!procedimientos.TryGetValue(nombre, out var proc))
+                throw new Exception("Could not find stored procedure '" + nombre + "'.");
+            foreach (var p in enviados)
+                if (!proc.Parametros.Any(d => d.Nombre.Equals("@" + p.Nombre.TrimStart('@'), StringComparison.OrdinalIgnoreCase)))
+                    throw new Exception("@" + p.Nombre.TrimStart('@') + " is not a parameter for procedure " + nombre + ".");
+            foreach (var (pnombre, tipo, defecto) in proc.Parametros)
             {
-                foreach (var p in enviados.Skip(2)) c.Vars[p.Nombre] = Normalizar(p.Valor);
-                Sentencias(Tokenizar((string)enviados[0].Valor), c);
+                var p = enviados.FirstOrDefault(x => ("@" + x.Nombre.TrimStart('@')).Equals(pnombre, StringComparison.OrdinalIgnoreCase));
+                if ((p == null || (p.Estado & 2) != 0) && defecto == null)
+                    throw new Exception("Procedure or function '" + nombre + "' expects parameter '" + pnombre + "', which was not supplied.");
+                c.Tipos[pnombre] = tipo;
+                c.Vars[pnombre] = ATipo(p == null || (p.Estado & 2) != 0 ? Escalar(defecto, 0, defecto.Count, c) : p.Valor, tipo);
             }
-            else
-            {
-                if (!procedimientos.TryGetValue(nombre, out var proc))
-                    throw new Exception("Could not find stored procedure '" + nombre + "'.");
-                foreach (var p in enviados)
-                    if (!proc.Parametros.Any(d => d.Nombre.Equals("@" + p.Nombre.TrimStart('@'), StringComparison.OrdinalIgnoreCase)))
-                        throw new Exception("@" + p.Nombre.TrimStart('@') + " is not a parameter for procedure " + nombre + ".");
-                foreach (var (pnombre, tipo, defecto) in proc.Parametros)
-                {
-                    var p = enviados.FirstOrDefault(x => ("@" + x.Nombre.TrimStart('@')).Equals(pnombre, StringComparison.OrdinalIgnoreCase));
-                    if ((p == null || (p.Estado & 2) != 0) && defecto == null)
-                        throw new Exception("Procedure or function '" + nombre + "' expects parameter '" + pnombre + "', which was not supplied.");
-                    c.Tipos[pnombre] = tipo;
-                    c.Vars[pnombre] = ATipo(p == null || (p.Estado & 2) != 0 ? Escalar(defecto, 0, defecto.Count, c) : p.Valor, tipo);
-                }
-                Sentencias(proc.Cuerpo, c);
-            }
+            Sentencias(proc.Cuerpo, c);
             c.R.ReturnStatus(c.Retorno ?? 0);
             for (int i = 0; i < enviados.Count; i++)
                 if ((enviados[i].Estado & 1) != 0)
@@ -116,22 +108,6 @@ class Motor
         }
         catch (Exception e) { Console.Error.WriteLine(nombre + ": " + e.Message); c.R.Error(e.Message); c.R.Done(0xFE, 2, 0); }
         return c.R.Bytes();
-    }
-
-    public byte[] Transaccion(SqliteConnection cn, byte[] datos)
-    {
-        int tipo = BitConverter.ToUInt16(datos, BitConverter.ToInt32(datos, 0));
-        var r = new Respuesta();
-        string sql = tipo switch { 5 => "BEGIN", 7 => "COMMIT", 8 => "ROLLBACK", _ => null };
-        if (sql != null && (tipo == 5 || !cn.AutoCommitActivo())) new SqliteCommand(sql, cn).ExecuteNonQuery();
-        r.ConLargo(0xE3, x =>
-        {
-            x.W.Write((byte)(tipo == 5 ? 8 : tipo == 7 ? 9 : 10));
-            if (tipo == 5) { x.W.Write((byte)8); x.W.Write(1L); x.W.Write((byte)0); }
-            else { x.W.Write((byte)0); x.W.Write((byte)8); x.W.Write(1L); }
-        });
-        r.Done(0xFD, 0, 0);
-        return r.Bytes();
     }
 
     // ---- procedures ----
@@ -195,18 +171,7 @@ class Motor
         int fin = Fin(t, i);
         if (!ejecutar) return fin;
         int hasta = fin > i && t[fin - 1].Texto == ";" ? fin - 1 : fin;
-        if (k == "DECLARE")
-        {
-            int igual = t.FindIndex(i, hasta - i, x => x.Texto == "=");
-            int finTipo = igual < 0 ? hasta : igual;
-            c.Tipos[t[i + 1].Texto] = Texto(t, i + 2, finTipo);
-            c.Vars[t[i + 1].Texto] = igual < 0 ? null : ATipo(Escalar(t, igual + 1, hasta, c), c.Tipos[t[i + 1].Texto]);
-        }
-        else if (k == "SET")
-        {
-            if (t[i + 1].Clase == 'v') c.Vars[t[i + 1].Texto] = ATipo(Escalar(t, i + 3, hasta, c), c.Tipos.GetValueOrDefault(t[i + 1].Texto) ?? "");
-        }
-        else if (k == "RETURN") c.Retorno = hasta > i + 1 ? Convert.ToInt32(Escalar(t, i + 1, hasta, c)) : 0;
+        if (k == "RETURN") c.Retorno = hasta > i + 1 ? Convert.ToInt32(Escalar(t, i + 1, hasta, c)) : 0;
         else Ejecutar(t, i, hasta, c);
         return fin;
     }
@@ -231,7 +196,7 @@ class Motor
     void Ejecutar(List<Tok> t, int a, int b, Contexto c)
     {
         using var cmd = Comando(t, a, b, c);
-        if (t[a].U is "SELECT" or "WITH")
+        if (t[a].U == "SELECT")
         {
             using var rd = cmd.ExecuteReader();
             c.R.Done(c.Done, 0x11, Tabla(rd, c), 0xC1);
@@ -252,7 +217,7 @@ class Motor
     {
         var cmd = new SqliteCommand(Traducir(t, a, b), c.Cn);
         foreach (var v in t.Skip(a).Take(b - a).Where(x => x.Clase == 'v').Select(x => x.Texto.ToLowerInvariant()).Distinct())
-            if (!v.StartsWith("@@")) cmd.Parameters.AddWithValue(v, Normalizar(c.Vars.GetValueOrDefault(v)) ?? DBNull.Value);
+            cmd.Parameters.AddWithValue(v, Normalizar(c.Vars.GetValueOrDefault(v)) ?? DBNull.Value);
         return cmd;
     }
 
@@ -310,16 +275,16 @@ class Motor
 
     // ---- values ----
 
-    static readonly string[] Fechas = { "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-dd", "yyyyMMdd", "yyyyMMdd HH:mm:ss", "yyyy-MM-ddTHH:mm:ss.FFFFFFF", "dd/MM/yyyy", "dd/MM/yyyy HH:mm:ss", "M/d/yyyy h:mm:ss tt" };
+    static readonly string[] Fechas = { "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd", "yyyyMMdd", "yyyyMMdd HH:mm:ss" };
 
     public static DateTime AFecha(object v) => v is DateTime d ? d : DateTime.ParseExact(Convert.ToString(v, Inv).Trim(), Fechas, Inv, DateTimeStyles.None);
 
-    // A value as SQL Server converts it to a parameter's or variable's declared type.
+    // A value as SQL Server converts it to a parameter's declared type.
     static object ATipo(object v, string tipo)
     {
         if (v == null) return null;
         tipo = tipo.ToLowerInvariant();
-        if (tipo.StartsWith("datetime") || tipo.StartsWith("date") || tipo.StartsWith("smalldatetime")) return AFecha(v).ToString("yyyy-MM-dd HH:mm:ss", Inv);
+        if (tipo.StartsWith("date") || tipo.StartsWith("smalldatetime")) return AFecha(v).ToString("yyyy-MM-dd HH:mm:ss", Inv);
         if (tipo.StartsWith("uniqueidentifier")) return (v is Guid g ? g : Guid.Parse(v.ToString())).ToString().ToUpperInvariant();
         if (tipo.Contains("int") || tipo.StartsWith("bit")) return v is string s ? long.Parse(s.Trim(), Inv) : v is bool b ? (b ? 1L : 0L) : Convert.ToInt64(v, Inv);
         if (tipo.StartsWith("dec") || tipo.StartsWith("num") || tipo.Contains("money") || tipo.StartsWith("float") || tipo.StartsWith("real")) return Convert.ToDouble(v, Inv);
@@ -411,7 +376,7 @@ class Motor
             bool llamada = i + 1 < b && t[i + 1].Texto == "(";
             if (k.Texto.Equals("dbo", StringComparison.OrdinalIgnoreCase) && i + 1 < b && t[i + 1].Texto == ".") { i++; continue; }
             if (k.Clase == 'b') sb.Append('"').Append(k.Texto).Append('"');
-            else if (k.Clase == 'v') sb.Append(u == "@@IDENTITY" ? "last_insert_rowid()" : k.Texto.ToLowerInvariant());
+            else if (k.Clase == 'v') sb.Append(k.Texto.ToLowerInvariant());
             else if (u == "SELECT" && i + 2 < b && t[i + 1].U == "TOP")
             {
                 int fin = i, nivel = 0;
@@ -425,13 +390,9 @@ class Motor
                 sb.Append(Conversion(t, i, cierre));
                 i = cierre;
             }
-            else if (llamada && u is "GETDATE" or "SYSDATETIME") { sb.Append("(datetime('now','localtime'))"); i += 2; }
-            else if (llamada && u == "GETUTCDATE") { sb.Append("(datetime('now'))"); i += 2; }
+            else if (llamada && u == "GETDATE") { sb.Append("(datetime('now','localtime'))"); i += 2; }
             else if (llamada && u == "SCOPE_IDENTITY") { sb.Append("last_insert_rowid()"); i += 2; }
-            else if (llamada && u == "ISNULL") sb.Append("ifnull");
-            else if (llamada && u == "LEN") sb.Append("length");
             else if (u == "IDENTITY" && llamada) { sb.Append("PRIMARY KEY AUTOINCREMENT"); i = Cierre(t, i + 1); if (i + 2 < b && t[i + 1].U == "PRIMARY") i += 2; }
-            else if (u is "CLUSTERED" or "NONCLUSTERED") continue;
             else if (u == "(" && i + 2 < b && t[i + 1].U == "MAX" && t[i + 2].Texto == ")") { i += 2; continue; }
             else if (u == "+" && (EsTexto(t, i - 1, true) || EsTexto(t, i + 1, false))) sb.Append("||");
             else if (k.Clase == 'i' && i + 1 < b && t[i + 1].U == "IDENTITY" && u.Contains("INT")) sb.Append("INTEGER");
@@ -489,11 +450,6 @@ class Motor
         }
         return fin;
     }
-}
-
-static class Extensiones
-{
-    public static bool AutoCommitActivo(this SqliteConnection cn) => SQLitePCL.raw.sqlite3_get_autocommit(cn.Handle) != 0;
 }
 
 /// <summary>A column's or parameter's type on the wire, as SQL Server would send it.</summary>
