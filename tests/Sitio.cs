@@ -20,6 +20,7 @@ public class Sitio
         var r = http.GetAsync(ruta).Result;
         Html = r.Content.ReadAsStringAsync().Result;
         Assert.True(r.IsSuccessStatusCode, ruta + ": " + Html);
+        Assert.Equal("utf-8", r.Content.Headers.ContentType?.CharSet);
         return Html;
     }
 
