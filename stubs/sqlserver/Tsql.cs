@@ -160,7 +160,7 @@ class Motor
         {
             int j = i + 1;
             for (int nivel = 0; nivel > 0 || !Inicios.Contains(t[j].U); j++)
-                nivel += t[j].Texto == "(" ? 1 : t[j].Texto == ")" ? -1 : 0;
+                nivel += Nivel(t[j]);
             var condicion = Tokenizar("CASE WHEN (");
             condicion.AddRange(t.GetRange(i + 1, j - i - 1));
             condicion.AddRange(Tokenizar(") THEN 1 ELSE 0 END"));
@@ -346,10 +346,13 @@ class Motor
     {
         for (int j = abre, nivel = 0; ; j++)
         {
-            nivel += t[j].Texto == "(" ? 1 : t[j].Texto == ")" ? -1 : 0;
+            nivel += Nivel(t[j]);
             if (nivel == 0) return j;
         }
     }
+
+    // How a token changes the depth of parentheses.
+    static int Nivel(Tok k) => k.Texto == "(" ? 1 : k.Texto == ")" ? -1 : 0;
 
     static string Texto(List<Tok> t, int a, int b) => string.Join(" ", t.Skip(a).Take(b - a).Select(x => x.Texto));
 
@@ -360,7 +363,7 @@ class Motor
         if (antes && t[i].Texto == ")")
         {
             int abre = i;
-            for (int nivel = 0; ; abre--) { nivel += t[abre].Texto == ")" ? 1 : t[abre].Texto == "(" ? -1 : 0; if (nivel == 0) break; }
+            for (int nivel = 0; ; abre--) { nivel -= Nivel(t[abre]); if (nivel == 0) break; }
             return abre > 0 && (FuncionesTexto.Contains(t[abre - 1].U) || t[abre - 1].U is "CAST" or "CONVERT" && Texto(t, abre, i).Contains("char", StringComparison.OrdinalIgnoreCase));
         }
         return !antes && i + 1 < t.Count && t[i + 1].Texto == "(" && FuncionesTexto.Contains(t[i].U);
@@ -380,7 +383,7 @@ class Motor
             else if (u == "SELECT" && i + 2 < b && t[i + 1].U == "TOP")
             {
                 int fin = i, nivel = 0;
-                while (fin < b && t[fin].Texto != ";" && (nivel += t[fin].Texto == "(" ? 1 : t[fin].Texto == ")" ? -1 : 0) >= 0) fin++;
+                while (fin < b && t[fin].Texto != ";" && (nivel += Nivel(t[fin])) >= 0) fin++;
                 sb.Append("SELECT ").Append(Traducir(t, i + 3, fin)).Append(" LIMIT ").Append(t[i + 2].Texto);
                 i = fin - 1;
             }
@@ -445,7 +448,7 @@ class Motor
     {
         for (int j = a, nivel = 0; j < fin; j++)
         {
-            nivel += t[j].Texto == "(" ? 1 : t[j].Texto == ")" ? -1 : 0;
+            nivel += Nivel(t[j]);
             if (nivel == 0 && t[j].U == separador) return j;
         }
         return fin;
