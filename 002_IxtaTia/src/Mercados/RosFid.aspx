@@ -7,15 +7,8 @@
     <ul id="menu"></ul>
     <div id="indice"></div>
     <script>
-        var actual = ["", ""];
-        function RosFin(id, nombre) {
-            actual = [id, nombre];
-            llamar("IndiceRosFin", { idProducto: id, strProducto: nombre, fecha: "" }, mostrar("indice"));
-        }
-        function HistoricoMervaRos() {
-            llamar("IndiceRosFin", { idProducto: actual[0], strProducto: actual[1], fecha: document.getElementById("txtFechaMervaros").value }, mostrar("indice"));
-        }
-        function popPDF() { window.print(); }
+        var metodoIndice = "IndiceRosFin";
+        function RosFin(id, nombre) { verIndice(id, nombre, ""); }
         llamar("Menu", { str: "" }, mostrar("menu"));
     </script>
 </body>

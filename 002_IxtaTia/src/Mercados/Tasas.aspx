@@ -7,15 +7,8 @@
     <ul id="menu"></ul>
     <div id="indice"></div>
     <script>
-        var actual = ["", ""];
-        function Tasas(id, nombre) {
-            actual = [id, nombre];
-            llamar("IndiceTasas", { idProducto: id, strProducto: nombre, fecha: "" }, mostrar("indice"));
-        }
-        function HistoricoMervaRos() {
-            llamar("IndiceTasas", { idProducto: actual[0], strProducto: actual[1], fecha: document.getElementById("txtFechaMervaros").value }, mostrar("indice"));
-        }
-        function popPDF() { window.print(); }
+        var metodoIndice = "IndiceTasas";
+        function Tasas(id, nombre) { verIndice(id, nombre, ""); }
         llamar("Menu", { str: "" }, mostrar("menu"));
     </script>
 </body>

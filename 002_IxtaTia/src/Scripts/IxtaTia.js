@@ -29,3 +29,14 @@ function comentar() {
         document.getElementById("comentar").innerHTML = "Gracias por su comentario.";
     });
 }
+// Mercados (RosFid.aspx, Tasas.aspx): cada índice del menú se muestra con el método metodoIndice de la página;
+// HistoricoMervaRos lo vuelve a pedir para la fecha elegida.
+var indiceActual = ["", ""];
+function verIndice(id, nombre, fecha) {
+    indiceActual = [id, nombre];
+    llamar(metodoIndice, { idProducto: id, strProducto: nombre, fecha: fecha }, mostrar("indice"));
+}
+function HistoricoMervaRos() {
+    verIndice(indiceActual[0], indiceActual[1], document.getElementById("txtFechaMervaros").value);
+}
+function popPDF() { window.print(); }
