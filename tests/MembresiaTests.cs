@@ -49,12 +49,18 @@ public class MembresiaTests
     public void ElMiembroIngresaYUnaClaveErradaSeRechaza()
     {
         Registrar("mingreso", "mingreso@example.com");
+        var portada = new Sitio();
+        Assert.Contains("window.__doPostBack = function", portada.Abrir("_Default.aspx"));
+        Assert.Contains("function js_ClosePopUpJquery()", portada.Html);
         Assert.False(Ingresar("mingreso", "otra123"));
         Assert.DoesNotContain("window.parent.js_ClosePopUpJquery()", sitio.Abrir("Login.aspx"));
         Assert.True(Ingresar("mingreso", "clave123"));
         Assert.Contains("Usuario: mingreso", sitio.Abrir("Login.2.aspx"));
         Assert.Contains(">Salir</a>", sitio.Html);
         Assert.Contains("<script>window.parent.__doPostBack('',''); window.parent.js_ClosePopUpJquery();</script>", sitio.Abrir("Login.aspx"));
+        // La portada que abrió Login.aspx en su popup vuelve a enviarse y muestra al socio.
+        sitio.Abrir("_Default.aspx");
+        Assert.Contains("Usuario: mingreso", sitio.Enviar(new(), "", false));
     }
 
     [Fact]
