@@ -49,9 +49,8 @@ public class MembresiaTests
     public void ElMiembroIngresaYUnaClaveErradaSeRechaza()
     {
         Registrar("mingreso", "mingreso@example.com");
-        var portada = new Sitio();
-        Assert.Contains("window.__doPostBack = function", portada.Abrir("_Default.aspx"));
-        Assert.Contains("function js_ClosePopUpJquery()", portada.Html);
+        Assert.Contains("window.__doPostBack = function", sitio.Abrir("_Default.aspx"));
+        Assert.Contains("function js_ClosePopUpJquery()", sitio.Html);
         Assert.False(Ingresar("mingreso", "otra123"));
         Assert.DoesNotContain("window.parent.js_ClosePopUpJquery()", sitio.Abrir("Login.aspx"));
         Assert.True(Ingresar("mingreso", "clave123"));

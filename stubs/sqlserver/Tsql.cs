@@ -91,10 +91,11 @@ class Motor
             foreach (var (pnombre, tipo, defecto) in proc.Parametros)
             {
                 var p = enviados.FirstOrDefault(x => ("@" + x.Nombre.TrimStart('@')).Equals(pnombre, StringComparison.OrdinalIgnoreCase));
-                if ((p == null || (p.Estado & 2) != 0) && defecto == null)
+                bool porDefecto = p == null || (p.Estado & 2) != 0;
+                if (porDefecto && defecto == null)
                     throw new Exception("Procedure or function '" + nombre + "' expects parameter '" + pnombre + "', which was not supplied.");
                 c.Tipos[pnombre] = tipo;
-                c.Vars[pnombre] = ATipo(p == null || (p.Estado & 2) != 0 ? Escalar(defecto, 0, defecto.Count, c) : p.Valor, tipo);
+                c.Vars[pnombre] = ATipo(porDefecto ? Escalar(defecto, 0, defecto.Count, c) : p.Valor, tipo);
             }
             Sentencias(proc.Cuerpo, c);
             c.R.ReturnStatus(c.Retorno ?? 0);
