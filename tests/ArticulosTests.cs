@@ -24,6 +24,8 @@ public class ArticulosTests
         var html = sitio.Enviar(new() { ["txtDesde"] = "01/03/2024", ["txtHasta"] = "31/03/2024" }, "btnBuscar", false);
         Assert.Equal(new[] { "Soja récord", "Inflación de marzo" }, Enlaces(html, "Formulario_web12.aspx"));
         Assert.Contains("<input type=\"text\" name=\"txtDesde\" id=\"txtDesde\" />", html);
+        html = sitio.Enviar(new() { ["txtDesde"] = "1/3/2024", ["txtHasta"] = "31/3/2024" }, "btnBuscar", false);
+        Assert.Equal(new[] { "Soja récord", "Inflación de marzo" }, Enlaces(html, "Formulario_web12.aspx"));
         Assert.Equal(new[] { "Soja récord", "Inflación de marzo" }, Enlaces(sitio.Enviar(new(), "btnBuscar", false), "Formulario_web12.aspx"));
         html = sitio.Enviar(new() { ["txtTitulo"] = "a", ["Seccion"] = "rdNotas" }, "btnBuscar", false);
         Assert.Equal(new[] { "Soja récord" }, Enlaces(html, "Formulario_web12.aspx"));

@@ -45,6 +45,9 @@ public class CotizacionesTests
             + DateTime.Today.ToString("dd/MM/yyyy") + " </TD>", tabla);
         Assert.DoesNotContain("ORO032027", tabla);
         Assert.DoesNotContain("DLR", tabla);
+        // Un producto sin posiciones da la tabla sólo con sus títulos.
+        Assert.EndsWith("<td class=\"TituloPromedio\">Fecha</td></tr><tr><td></td><td></td><td></td><td></td><td></td><td></td><td></td></tr></table>",
+            sitio.Texto(Admin, "IndiceRofex", new { idProducto = "2" }));
     }
 
     [Fact]

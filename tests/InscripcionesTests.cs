@@ -30,6 +30,7 @@ public class InscripcionesTests
         Assert.Contains("alert('Se ha generado la solicitud correctamente')", Inscribir("Curso/InscripcionRes.aspx", "ana@example.com"));
         Assert.Contains(Registrada, Inscribir("Curso/InscripcionRes.aspx", "ana@example.com"));
         Assert.Contains("alert('Se ha generado la solicitud correctamente')", Inscribir("Eventos/InscripcionEvento.aspx", "ana@example.com"));
+        Assert.Equal("Ana", Sitio.Consultar("SELECT Extra FROM PersonasJornadas WHERE Evento = 'OLIO'"));
         Assert.Contains(Registrada, Inscribir("Eventos/InscripcionEvento.aspx", "ana@example.com"));
     }
 

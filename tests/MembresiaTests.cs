@@ -97,10 +97,16 @@ public class MembresiaTests
         Registrar("mcomenta", "mcomenta@example.com");
         sitio.Abrir("Comenta.aspx?id=3");
         Assert.Equal("", sitio.Texto("Comenta.aspx", "strComentar", new { }));
+        sitio.Texto("Comenta.aspx", "NewComentar", new { Comentario = "Sin ingresar" });
         Ingresar("mcomenta", "clave123");
         sitio.Abrir("Comenta.aspx?id=3");
         Assert.Equal("Comentar", sitio.Texto("Comenta.aspx", "strComentar", new { }));
         sitio.Texto("Comenta.aspx", "NewComentar", new { Comentario = "Muy claro" });
-        Assert.Contains("Usuario:mcomenta</div><div class=\"Comenta\">Comentario:Muy claro</div>", sitio.Texto("Formulario_web12.aspx", "Comentario", new { id = "3" }));
+        // Un segundo envío sin volver a abrir la página no se guarda en otro artículo.
+        sitio.Texto("Comenta.aspx", "NewComentar", new { Comentario = "Otra vez" });
+        var comentarios = sitio.Texto("Formulario_web12.aspx", "Comentario", new { id = "3" });
+        Assert.Contains("Usuario:mcomenta</div><div class=\"Comenta\">Comentario:Muy claro</div>", comentarios);
+        Assert.DoesNotContain("Sin ingresar", comentarios);
+        Assert.Equal("", sitio.Texto("Formulario_web12.aspx", "Comentario", new { id = "0" }));
     }
 }

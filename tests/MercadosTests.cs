@@ -33,7 +33,9 @@ public class MercadosTests
         Assert.Equal("<li><a href=\"javascript:Tasas('2','Badlar');\">Badlar </a></li>", sitio.Texto("Mercados/Tasas.aspx", "Menu", new { str = "" }));
         Assert.Contains("> Badlar</td><td class= \"GrillaDatosCD\"> 05/03/2024</td><td class= \"GrillaDatosCD\"> 101,250</td><td class= \"GrillaDatosCD\"> 100,125</td><td class= \"GrillaDatosCD\"> 1,12 %</td>",
             sitio.Texto("Mercados/Tasas.aspx", "IndiceTasas", new { idProducto = "2", strProducto = "Badlar", fecha = "" }));
-        Assert.Contains("> 04/03/2024</td><td class= \"GrillaDatosCD\"> 100,125</td><td class= \"GrillaDatosCD\"> 99,500</td><td class= \"GrillaDatosCD\"> 0,63 %</td>",
-            sitio.Texto("Mercados/Tasas.aspx", "IndiceTasas", new { idProducto = "2", strProducto = "Badlar", fecha = "04/03/2024" }));
+        var hasta = sitio.Texto("Mercados/Tasas.aspx", "IndiceTasas", new { idProducto = "2", strProducto = "Badlar", fecha = "04/03/2024" });
+        Assert.Contains("> 04/03/2024</td><td class= \"GrillaDatosCD\"> 100,125</td><td class= \"GrillaDatosCD\"> 99,500</td><td class= \"GrillaDatosCD\"> 0,63 %</td>", hasta);
+        // Las fechas se comparan como fechas: el 1 de abril es posterior al 4 de marzo.
+        Assert.DoesNotContain("01/04/2024", hasta);
     }
 }

@@ -2,6 +2,7 @@ using System.Net;
 using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
 
 namespace IxtaTia.Tests;
 
@@ -65,6 +66,14 @@ public class Sitio
 
     /// <summary>The __doPostBack target of the open page's link whose text is texto (a pager's page number).</summary>
     public string Destino(string texto) => Regex.Match(Html, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\">" + texto + "<").Groups[1].Value;
+
+    /// <summary>The first value that a query reads from the SQL Server stand-in's database file.</summary>
+    public static object Consultar(string sql)
+    {
+        using var cn = new SqliteConnection("Data Source=" + Path.Combine(Repositorio, "run/IxtaTia.db") + ";Mode=ReadOnly");
+        cn.Open();
+        return new SqliteCommand(sql, cn).ExecuteScalar();
+    }
 
     static string Atributo(string etiqueta, string nombre) => Regex.Match(etiqueta, nombre + "=\"([^\"]*)\"").Groups[1].Value;
 }

@@ -23,6 +23,8 @@ INSERT INTO RosFin (Indice, Fecha, FideiComiso, Serie, Empresa, Sector, FechaCol
 VALUES (1, '2024-03-05 00:00:00', N'Fideicomiso Uno', N'Serie II', N'Créditos SA', N'Consumo', '2024-03-01 00:00:00', N'VDF B', N'$', 15000000, 0.3125, 1.5, N'AA', 1.25, 0.2);
 INSERT INTO Tasas (Indice, Fecha, UltimoCierre, AnteriorCierre, Variacion) VALUES (2, '2024-03-04 00:00:00', 100.125, 99.5, 0.0063);
 INSERT INTO Tasas (Indice, Fecha, UltimoCierre, AnteriorCierre, Variacion) VALUES (2, '2024-03-05 00:00:00', 101.25, 100.125, 0.0112);
+INSERT INTO Indice (intIndice, varDescripcion, intRubro) VALUES (4, N'Plazo fijo', 9);
+INSERT INTO Tasas (Indice, Fecha, UltimoCierre, AnteriorCierre, Variacion) VALUES (4, '2024-04-01 00:00:00', 90.5, 90, 0.0056);
 INSERT INTO Estadisticas (Fecha, Especie, Cierre, Variacion, Volumen) VALUES ('2024-03-05 00:00:00', N'ACINDAR', 1234.5, 1.25, 150000);
 
 INSERT INTO Articulos (Titulo, Resumen, Autor, Institucion, Seccion, PalabrasClaves, Fecha, HTML, Lecturas, Valoracion)

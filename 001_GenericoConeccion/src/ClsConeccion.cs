@@ -77,14 +77,12 @@ namespace Generico.Coneccion
                 // another command on this connection.
                 return comando.ExecuteReader();
         }
-        public XmlTextReader EjecutarSqlXmlDataReader(string strsql)
+        public XmlReader EjecutarSqlXmlDataReader(string strsql)
         {
                 SqlCommand comando = new SqlCommand();
                 comando.Connection = Cn;
                 comando.CommandText = strsql;
-                // The cast throws if the reader returned by ExecuteXmlReader is not an
-                // XmlTextReader.
-                return (XmlTextReader)comando.ExecuteXmlReader();
+                return comando.ExecuteXmlReader();
         }
 
         public short EjecutarSp(string strStoreProcedure)
@@ -93,12 +91,13 @@ namespace Generico.Coneccion
             comando.Connection = Cn;
             comando.CommandText = strStoreProcedure;
             comando.CommandType = CommandType.StoredProcedure;
-            // Parameters are never cleared after a call, so a second procedure on the same open
-            // connection receives the earlier parameters as well.
+            // The parameters pass to this command and the list is emptied, so the next procedure on
+            // the same open connection starts with its own parameters.
             foreach (var parametro in _parametros)
             {
                 comando.Parameters.Add(parametro);
             }
+            _parametros.Clear();
             try
             {
                 comando.ExecuteNonQuery();
@@ -119,14 +118,15 @@ namespace Generico.Coneccion
             {
                 comando.Parameters.Add(parametro);
             }
+            _parametros.Clear();
             try
             {
                 return comando.ExecuteReader();
             }
             catch (Exception ex)
             {
-                // Callers must check for null, since a failed call returns no reader and no error.
-                return null;
+                // The failure reaches the caller with its own message.
+                throw;
             }
         }
 

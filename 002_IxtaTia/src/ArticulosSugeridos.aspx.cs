@@ -15,16 +15,21 @@ namespace IxtaTia
            ClsConeccion c = new ClsConeccion();
 
             c.Abrir();
-            c.AgregarParametros("Seccion", "seccion");
-            SqlDataReader dr = c.EjecutarSpDataReader("sp_Sugeridas");
-            DataTable y = new DataTable();
-            y.Load(dr);
+            try
+            {
+                c.AgregarParametros("Seccion", "seccion");
+                SqlDataReader dr = c.EjecutarSpDataReader("sp_Sugeridas");
+                DataTable y = new DataTable();
+                y.Load(dr);
                               
 
-            ListView1.DataSource = y;
-            ListView1.DataBind();
-            
-            c.Cerrar();
+                ListView1.DataSource = y;
+                ListView1.DataBind();
+            }
+            finally
+            {
+                c.Cerrar();
+            }
         }
     }
 }

@@ -13,7 +13,7 @@ namespace IxtaTia
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            System.Web.HttpContext.Current.Session.Add("IdArticuloComentario", Request.QueryString["id"].ToString());            
+            System.Web.HttpContext.Current.Session.Add("IdArticuloComentario", Request.QueryString["id"]);            
         }
         [WebMethod(EnableSession = true)]
         public static string strComentar()
@@ -29,15 +29,23 @@ namespace IxtaTia
         [WebMethod(EnableSession = true)]
         public static string NewComentar(string Comentario)
         {
+                // Only a signed-in member comments, once for each article page opened.
+                if (!System.Web.HttpContext.Current.User.Identity.IsAuthenticated || System.Web.HttpContext.Current.Session["IdArticuloComentario"] == null)
+                    return string.Empty;
                 ClsConeccion c = new ClsConeccion();            
 
                 c.Abrir();
-                c.AgregarParametros("idArticulo", Convert.ToInt32(System.Web.HttpContext.Current.Session["IdArticuloComentario"]));
-                c.AgregarParametros("Comentario", Comentario);
-                c.AgregarParametros("Usuario", System.Web.HttpContext.Current.User.Identity.Name );
-                c.EjecutarSp("sp_NewComentario");
-
-                c.Cerrar();
+                try
+                {
+                    c.AgregarParametros("idArticulo", Convert.ToInt32(System.Web.HttpContext.Current.Session["IdArticuloComentario"]));
+                    c.AgregarParametros("Comentario", Comentario);
+                    c.AgregarParametros("Usuario", System.Web.HttpContext.Current.User.Identity.Name );
+                    c.EjecutarSp("sp_NewComentario");
+                }
+                finally
+                {
+                    c.Cerrar();
+                }
 
 
                 System.Web.HttpContext.Current.Session.Remove("IdArticuloComentario");                

@@ -45,13 +45,18 @@ namespace IxtaTia
 
         protected void ddlDetalleTrabajo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Only for job type 1 with "Otros" chosen does the free-text box and its validator
-            // turn on.
+            // For job type 1 the free-text box and its validator are on only while "Otros" is
+            // chosen.
             if (ddlTipoTrabajo.SelectedValue == "1" && ddlDetalleTrabajo.SelectedItem.Text == "Otros")
             {
                 txtOtros.Visible = true;
                 rfOtros.Enabled = true;
                 lblOtros.Visible = false;
+            }
+            else if (ddlTipoTrabajo.SelectedValue == "1")
+            {
+                txtOtros.Visible = false;
+                rfOtros.Enabled = false;
             }
         }
 

@@ -54,14 +54,20 @@ namespace IxtaTia
         {
             ClsConeccion Conexion = new ClsConeccion();
             Conexion.Abrir();
-            // Convert.ToInt32 throws on a non-numeric id, and in that case the connection opened
-            // above is not closed.
-            Conexion.AgregarParametros("idArticulo", Convert.ToInt32(id));
-            SqlDataReader dre = Conexion.EjecutarSpDataReader("sp_GetComentarioArticulo");
             DataTable dtb = new DataTable();
-            // Load consumes the whole reader, so the rows are read before the connection is closed
-            // below.
-            dtb.Load(dre);
+            try
+            {
+                // Convert.ToInt32 throws on a non-numeric id; the connection is closed all the same.
+                Conexion.AgregarParametros("idArticulo", Convert.ToInt32(id));
+                SqlDataReader dre = Conexion.EjecutarSpDataReader("sp_GetComentarioArticulo");
+                // Load consumes the whole reader, so the rows are read before the connection is
+                // closed below.
+                dtb.Load(dre);
+            }
+            finally
+            {
+                Conexion.Cerrar();
+            }
 
             string strComen = string.Empty;
 
@@ -73,7 +79,6 @@ namespace IxtaTia
                 strComen += "<div class=\"Comentario\"><div class=\"Usuario\">Usuario:" + HttpUtility.HtmlEncode(dt["Usuario"].ToString()) + "</div>";
                 strComen += "<div class=\"Comenta\">Comentario:" + HttpUtility.HtmlEncode(dt["Comentario"].ToString()) + "</div></div>";
             }
-            Conexion.Cerrar();
             return strComen;
         }
     }

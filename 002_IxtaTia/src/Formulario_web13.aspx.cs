@@ -162,13 +162,13 @@ namespace IxtaTia
                     if (rdNoticas.Checked)
                         Conexion.AgregarParametros("Seccion", "NOTICIAS");
                 }
+                DateTime fecha;
                 if (Desde.Length > 0)
                 {
                     string c;
-                    // Expects dd/mm/yyyy and reorders it to yyyymmdd, e.g. "05/03/2024" becomes
-                    // "20240305"; input shorter than 10 characters throws
-                    // ArgumentOutOfRangeException.
-                    c = Desde.Substring(6, 4) + Desde.Substring(3, 2) + Desde.Substring(0, 2);
+                    // Reads the date as the site's culture writes it (dd/mm/yyyy) and passes it as
+                    // yyyymmdd, e.g. "5/3/2024" becomes "20240305"; text that is no date sets no bound.
+                    c = DateTime.TryParse(Desde, out fecha) ? fecha.ToString("yyyyMMdd") : null;
                     Conexion.AgregarParametros("Desde", c);
                 }
                 else
@@ -177,7 +177,7 @@ namespace IxtaTia
                 if (Hasta.Length > 0)
                 {
                     string c;
-                    c = Hasta.Substring(6, 4) + Hasta.Substring(3, 2) + Hasta.Substring(0, 2);
+                    c = DateTime.TryParse(Hasta, out fecha) ? fecha.ToString("yyyyMMdd") : null;
                     Conexion.AgregarParametros("Hasta", c);
                 }
                 else
@@ -193,15 +193,21 @@ namespace IxtaTia
                 // Orden is always sent as null, so rdValorados and rdLeido have no effect on the
                 // query.
                 Conexion.AgregarParametros("Orden", null);
-                SqlDataReader dre = Conexion.EjecutarSpDataReader("spBusqueda");
-                DataTable dt = new DataTable();
-                dt.Load(dre);
-                ListViewArticulos.DataSource = dt;
-                ListViewArticulos.DataBind();
-                // The text boxes are cleared after each search while the criteria stay in
-                // ViewState, so paging still uses them.
-                Limpiar();
-                Conexion.Cerrar();
+                try
+                {
+                    SqlDataReader dre = Conexion.EjecutarSpDataReader("spBusqueda");
+                    DataTable dt = new DataTable();
+                    dt.Load(dre);
+                    ListViewArticulos.DataSource = dt;
+                    ListViewArticulos.DataBind();
+                    // The text boxes are cleared after each search while the criteria stay in
+                    // ViewState, so paging still uses them.
+                    Limpiar();
+                }
+                finally
+                {
+                    Conexion.Cerrar();
+                }
             }
         }
         #endregion

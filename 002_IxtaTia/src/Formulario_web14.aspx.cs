@@ -41,6 +41,8 @@ namespace IxtaTia
                 // Send throws on SMTP failure, and in that case the confirmation alert below is
                 // never registered.
                 smtp.Send(email);                
+                smtp.Dispose();
+                email.Dispose();
                 RegisterStartupScript("Cartel", "<script>alert('Su consulta ha sido enviada... en breve nos comunicaremos. ')</script>");
 
 

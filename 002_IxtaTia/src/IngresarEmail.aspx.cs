@@ -113,6 +113,8 @@ namespace IxtaTia
                     smtp.Host = "localhost";
 
                     smtp.Send(email);
+                    smtp.Dispose();
+                    email.Dispose();
 
                     txtEmail.Text.Trim();
                     string script = "<script> alert('Se ha registrado correctamente'); window.parent.js_ClosePopUpJquery();</script>";

@@ -84,10 +84,16 @@ namespace IxtaTia
             // an optional minus sign.
             string varsql = "Select Titulo,Resumen, Fecha, HTML, face, twitter From Noticias where Id = " + id.ToString();
 
-            SqlDataReader tabla = oConeccion.EjecutarSqlDataReader(varsql);
             DataTable dt = new DataTable();
-            dt.Load(tabla);
-            oConeccion.Cerrar();
+            try
+            {
+                SqlDataReader tabla = oConeccion.EjecutarSqlDataReader(varsql);
+                dt.Load(tabla);
+            }
+            finally
+            {
+                oConeccion.Cerrar();
+            }
 
             String Retorno="";
             ViewNoticia vn = new ViewNoticia();
@@ -102,9 +108,9 @@ namespace IxtaTia
                 Retorno = Retorno + "<div class='Cuerpo'>" + dt.Rows[0]["HTML"].ToString() + "</div>";
                 String style = "onclick=\"window.open(this.href, 'mywin','left=20,top=20,width=500,height=500,toolbar=1,resizable=0'); return false;\"";
                 Retorno += "<div class='BarraInferior'>";
-                // Title and summary are placed inside single-quoted javascript arguments; an
-                // apostrophe in either ends the string early.
-                Retorno += "<span class='BISpan'><a id=\"face\" href=\"javascript:fb('" + dt.Rows[0]["Titulo"].ToString() + "','" + dt.Rows[0]["Resumen"].ToString() + "')\" ><img src='Imagenes/fgris.png' /></a></span>";
+                // Title and summary are escaped for the single-quoted javascript arguments and then
+                // for the href attribute that holds them.
+                Retorno += "<span class='BISpan'><a id=\"face\" href=\"javascript:fb('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(dt.Rows[0]["Titulo"].ToString())) + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(dt.Rows[0]["Resumen"].ToString())) + "')\" ><img src='Imagenes/fgris.png' /></a></span>";
                 // The stored twitter value is used directly as the link href, opened in a 500x500
                 // popup that returns false to cancel normal navigation.
                 Retorno += "<span class='BISpan'><a href=\"" + dt.Rows[0]["twitter"].ToString() + "\" " + style + "><img src='Imagenes/tgris.png' /></a></span></div>";                

@@ -43,12 +43,18 @@ namespace IxtaTia
             oConeccion.Abrir();
             // All rows from sp_GetNoticias are loaded; the DataPager chooses which ones are
             // displayed.
-            SqlDataReader tabla = oConeccion.EjecutarSpDataReader("sp_GetNoticias");
-            DataTable dt = new DataTable();
-            dt.Load(tabla);
-            ListViewArticulos.DataSource = dt;
-            ListViewArticulos.DataBind();
-            oConeccion.Cerrar();
+            try
+            {
+                SqlDataReader tabla = oConeccion.EjecutarSpDataReader("sp_GetNoticias");
+                DataTable dt = new DataTable();
+                dt.Load(tabla);
+                ListViewArticulos.DataSource = dt;
+                ListViewArticulos.DataBind();
+            }
+            finally
+            {
+                oConeccion.Cerrar();
+            }
         }
                 
     }

@@ -143,9 +143,9 @@ namespace IxtaTia
 
         protected void CreateUserWizard1_CreatedUser(object sender, EventArgs e)
         {
+            ClsConeccion cn = new ClsConeccion();
             try
             {
-                ClsConeccion cn = new ClsConeccion();
                 cn.Abrir();
                 TextBox Usuario;
                 TextBox Nombre;
@@ -195,7 +195,7 @@ namespace IxtaTia
                 if (idueguardado == -1)
                 {
                     String cadenaalert;
-                    cadenaalert = "<script> alert('No se puedo registrar ya que su casilla figura registrada./n Si persiste con el inconviente consultenos a traves del area de contactos');</script>";
+                    cadenaalert = "<script> alert('No se puedo registrar ya que su casilla figura registrada.\\n Si persiste con el inconviente consultenos a traves del area de contactos');</script>";
                     ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "Al1", cadenaalert, false);
                 }
                 else 
@@ -208,8 +208,12 @@ namespace IxtaTia
             catch (Exception err)
             {
                 String cadenaalert;
-                cadenaalert = "<script> alert('" + err.Message + "');</script>";
+                cadenaalert = "<script> alert('" + HttpUtility.JavaScriptStringEncode(err.Message) + "');</script>";
                 ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "Al1", cadenaalert, false);
+            }
+            finally
+            {
+                cn.Cerrar();
             }
         }
     }

@@ -90,20 +90,19 @@ namespace IxtaTia
             Retorno += "<td width=\"100%\" colspan=\"4\">ROFEX DDA</td>";
             Retorno += "</tr>";
 
-            // These ROFEX DDA rows are written without the opening tr the DDF rows use, and the
-            // closing tags below pair up differently.
+            Retorno += "<tr>";
             Retorno += "<td class=\"Moneda\" colspan=\"2\">ISR 05-2013</td>";               
             Retorno += "<td class=\"Valores\">3.380,76</td>";
             Retorno += "<td class=\"Valores\"> -1,06%</td>";
             Retorno += "</tr>";
         
-            Retorno += "</tr>";
+            Retorno += "<tr>";
             Retorno += "<td class=\"Moneda\" colspan=\"2\">ISR 11-2013</td>";               
             Retorno += "<td class=\"Valores\">3.380,76</td>";
             Retorno += "<td class=\"Valores\"> -1,06%</td>";
             Retorno += "</tr>";
 
-            Retorno += "</tr>";
+            Retorno += "<tr>";
             Retorno += "<td class=\"Moneda\" colspan=\"2\">Soja Chicago 10-2013</td>";            
             Retorno += "<td class=\"Valores\">3.380,76</td>";
             Retorno += "<td class=\"Valores\"> -1,06%</td>";

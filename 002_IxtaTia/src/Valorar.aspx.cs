@@ -15,7 +15,7 @@ namespace IxtaTia
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            System.Web.HttpContext.Current.Session.Add("IdArticuloComentario", Request.QueryString["id"].ToString());
+            System.Web.HttpContext.Current.Session.Add("IdArticuloComentario", Request.QueryString["id"]);
         }
         [WebMethod(EnableSession = true)]
         public static string strComentar()
@@ -34,14 +34,22 @@ namespace IxtaTia
         [WebMethod(EnableSession = true)]
         public static string NewComentar(string Comentario)
         {
-
+            // Only a signed-in site user comments, once for each article page opened.
+            if (HttpContext.Current.Session["IdUsuario"] == null || HttpContext.Current.Session["IdArticuloComentario"] == null)
+                return string.Empty;
             ClsConeccion cn = new ClsConeccion();
             cn.Abrir();
-            cn.AgregarParametros("idArticulo",Convert.ToInt32(HttpContext.Current.Session["IdArticuloComentario"]));
-            cn.AgregarParametros("Comentario",Comentario);
-            cn.AgregarParametros("Usuario", HttpContext.Current.Session["Usuario"].ToString());
-            cn.EjecutarSp("sp_NewComentario");
-            cn.Cerrar();
+            try
+            {
+                cn.AgregarParametros("idArticulo",Convert.ToInt32(HttpContext.Current.Session["IdArticuloComentario"]));
+                cn.AgregarParametros("Comentario",Comentario);
+                cn.AgregarParametros("Usuario", HttpContext.Current.Session["Usuario"].ToString());
+                cn.EjecutarSp("sp_NewComentario");
+            }
+            finally
+            {
+                cn.Cerrar();
+            }
             System.Web.HttpContext.Current.Session.Remove("IdArticuloComentario");
             return string.Empty;
         

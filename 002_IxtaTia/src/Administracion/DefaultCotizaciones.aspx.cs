@@ -39,6 +39,7 @@ namespace Administracion
             SqlDataReader dr = cn.EjecutarSpDataReader("spGetBancosActivas");
             DataTable dt = new DataTable();
             dt.Load(dr);
+            cn.Cerrar();
             DDL1.DataSource = dt;
             DDL1.DataTextField = "varBanco";
             DDL1.DataValueField = "idBanco";
@@ -107,9 +108,9 @@ namespace Administracion
                        select c1;
             }            
          
-            // CopyToDataTable throws when the sequence has no rows. That happens when the service
-            // returns nothing, or when no row is dated today during trading hours.
-            DataTable dt = ((IEnumerable<DataRow>)list).CopyToDataTable();
+            // With no rows (the service returns nothing, or no row is dated today during trading
+            // hours) an empty copy of the columns is used, as CopyToDataTable throws on no rows.
+            DataTable dt = ((IEnumerable<DataRow>)list).Any() ? ((IEnumerable<DataRow>)list).CopyToDataTable() : dtroffex.Clone();
             int i = 0;
             //Mostramos Indice
             foreach (DataRow dr_item in dt.Rows)
@@ -166,6 +167,7 @@ namespace Administracion
             SqlDataReader dr = cn.EjecutarSpDataReader("sp_ADM_COTIZACIONESMONEDAFecha");
             DataTable dt = new DataTable();
             dt.Load(dr);
+            cn.Cerrar();
             if (dt.Rows.Count > 0)
             {
 
@@ -222,6 +224,7 @@ namespace Administracion
             SqlDataReader dr = cn.EjecutarSpDataReader("sp_ADM_GetMoneda");
             DataTable dt = new DataTable();
             dt.Load(dr);
+            cn.Cerrar();
             html = html + "<td>" + HttpUtility.HtmlEncode(dt.Rows[0]["varMoneda"].ToString()) + "</td>";
             html += "<td>FECHA Y HORA</td>";
             return html;
@@ -308,6 +311,7 @@ namespace Administracion
             SqlDataReader dr = cn.EjecutarSpDataReader("spGetComparacion");
             DataTable dt = new DataTable();
             dt.Load(dr);
+            cn.Cerrar();
 
             // The names are looked up again here only for the column headers. That means two more
             // database calls for the same banks.
@@ -323,6 +327,7 @@ namespace Administracion
             SqlDataReader dr = cn.EjecutarSpDataReader("sp_ADM_GetBanco");
             DataTable dt = new DataTable();
             dt.Load(dr);
+            cn.Cerrar();
             // Turns a bank id into its name. It throws when no bank matches. The stored procedures
             // filter by name, not by id.
             return dt.Rows[0]["varBanco"].ToString();
@@ -371,6 +376,7 @@ namespace Administracion
             SqlDataReader dr = cn.EjecutarSpDataReader("spGetHistorico");
             DataTable dt = new DataTable();
             dt.Load(dr);
+            cn.Cerrar();
 
             string html = htmlHistoricoBanco(dt, varbanco(Convert.ToInt32(Banco1)));
 

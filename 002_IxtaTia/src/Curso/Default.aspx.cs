@@ -26,6 +26,7 @@ namespace IxtaTia.Curso
                  {
                      resultado = Convert.ToInt32(rd[0]);
                  }
+                 lCon.Cerrar();
                  if (resultado == 0)
                  {
                      RegisterClientScriptBlock("FinInscripcion", "<script>alert('La inscripción ha finalizado. Muchas gracias por su insteres.');window.location.href = \"http://www.portal.example\";</script>");

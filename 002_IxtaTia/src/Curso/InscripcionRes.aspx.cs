@@ -45,7 +45,7 @@ namespace IxtaTia.Curso
 
             if (retorno == -1)
             {               
-                Response.Write("<script> alert('No se puedo generar su solicitud ya que su casilla figura registrada. /n Si persiste con el inconviente consultenos a traves del area de contactos');</script>");           
+                Response.Write("<script> alert('No se puedo generar su solicitud ya que su casilla figura registrada. \\n Si persiste con el inconviente consultenos a traves del area de contactos');</script>");           
             }
             else
             {

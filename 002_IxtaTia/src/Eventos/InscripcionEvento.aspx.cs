@@ -24,7 +24,7 @@ namespace IxtaTia.Eventos
             c.AgregarParametros("Email", txtEmail.Text);
             c.AgregarParametros("Profesion", "");
             c.AgregarParametros("ProfesionDescripcion", "");
-            c.AgregarParametros("Extra", "");
+            c.AgregarParametros("Extra", txtNombre.Text);
             c.AgregarParametros("Invitado", "");
             c.AgregarParametros("Publicidad", "");
             c.AgregarParametros("Comentarios", "");
@@ -44,7 +44,7 @@ namespace IxtaTia.Eventos
 
             if (retorno == -1)
             {
-                Response.Write("<script> alert('No se puedo generar su solicitud ya que su casilla figura registrada. /n Si persiste con el inconviente consultenos a traves del area de contactos');</script>");
+                Response.Write("<script> alert('No se puedo generar su solicitud ya que su casilla figura registrada. \\n Si persiste con el inconviente consultenos a traves del area de contactos');</script>");
             }
             else
             {

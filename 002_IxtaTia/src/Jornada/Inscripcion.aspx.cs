@@ -87,7 +87,7 @@ namespace IxtaTia.Jornada
 
             if (resultado == -1)
             {
-                return ("No se puedo generar su solicitud ya que su casilla figura registrada. /n Si persiste con el inconviente consultenos a traves del area de contactos");
+                return ("No se puedo generar su solicitud ya que su casilla figura registrada. \n Si persiste con el inconviente consultenos a traves del area de contactos");
             }
             else
             {

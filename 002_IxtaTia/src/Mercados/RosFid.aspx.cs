@@ -38,6 +38,7 @@ namespace IxtaTia.Mercados
             SqlDataReader resultado = conexion.EjecutarSqlDataReader( "Select intIndice, varDescripcion from Indice where intRubro = " + strRubro );
             DataTable tbl = new DataTable();
             tbl.Load( resultado );
+            conexion.Cerrar( );
             str = "";
             foreach( DataRow rw in tbl.Rows )
             {
@@ -76,6 +77,7 @@ namespace IxtaTia.Mercados
                 SqlDataReader resultado = conexion.EjecutarSqlDataReader( strEstacionamiento );
                 DataTable tbl = new DataTable();
                 tbl.Load( resultado );
+                conexion.Cerrar( );
                 
                 string tipoTable = "";
 

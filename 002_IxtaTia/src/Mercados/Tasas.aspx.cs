@@ -38,6 +38,7 @@ namespace IxtaTia.Mercados
             SqlDataReader resultado = conexion.EjecutarSqlDataReader("Select intIndice, varDescripcion from Indice where intRubro = " + strRubro);
             DataTable tbl = new DataTable();
             tbl.Load(resultado);
+            conexion.Cerrar();
             str = "";
             foreach (DataRow rw in tbl.Rows)
             {
@@ -56,7 +57,7 @@ namespace IxtaTia.Mercados
 
                 if (fecha.Length > 0)
                 {
-                    where = " where convert(varchar, Fecha  , 103) <= '" + fecha.Replace("'", "''") + "' ";
+                    where = " where convert(varchar(8), Fecha  , 112) <= '" + Convert.ToDateTime(fecha).ToString("yyyyMMdd") + "' ";
                 }
                 if (fecha.Length == 0)
                 {
@@ -85,6 +86,7 @@ namespace IxtaTia.Mercados
                 resultado = conexion.EjecutarSqlDataReader(strEstacionamiento);
                 DataTable tbl = new DataTable();
                 tbl.Load(resultado);
+                conexion.Cerrar();
 
                 string tipoTable = "";
 

@@ -42,8 +42,8 @@ namespace WEBBraviRo
         public void Abrir()
         {
             Cn.Open();
-            // Each Abrir starts an empty parameter list. Parameters added later pile up until the
-            // next Abrir, and every stored procedure call on this instance sends all of them.
+            // Each Abrir starts an empty parameter list. Parameters added later go to the next
+            // stored procedure call, which empties the list.
             _parametros = new List<SqlParameter>();
         }
 
@@ -84,10 +84,10 @@ namespace WEBBraviRo
         /// </summary>
         /// <param name="strsql"></param>
         /// <returns></returns>
-        public XmlTextReader EjecutarSqlXmlDataReader(string strsql)
+        public XmlReader EjecutarSqlXmlDataReader(string strsql)
         {
             var cmd = new SqlCommand { Connection = Cn, CommandText = strsql };
-            return (XmlTextReader)cmd.ExecuteXmlReader();
+            return cmd.ExecuteXmlReader();
         }
 
         /// <summary>
@@ -103,12 +103,13 @@ namespace WEBBraviRo
                 CommandText = strStoreProcedure,
                 CommandType = CommandType.StoredProcedure
             };
-            // A SqlParameter can belong to only one command. Running a second procedure with the
-            // same list and no new Abrir throws ArgumentException.
+            // A SqlParameter can belong to only one command, so the list is emptied once its
+            // parameters pass to this one.
             foreach (SqlParameter param in _parametros)
             {
                 cmd.Parameters.Add(param);
             }
+            _parametros.Clear();
             cmd.ExecuteNonQuery();
             return 0; // anda
         }
@@ -130,6 +131,7 @@ namespace WEBBraviRo
             {
                 cmd.Parameters.Add(param);
             }
+            _parametros.Clear();
             return cmd.ExecuteReader();
         }
 

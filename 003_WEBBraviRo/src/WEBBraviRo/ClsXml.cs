@@ -80,11 +80,9 @@ namespace WEBBraviRo
         public XmlDocument GenerarXml(DataTable dt)
         {
             var xdoc = new XmlDocument();
-            xdoc.CreateXmlDeclaration("1.0", "utf-8", "yes");
-
             // This declaration node must stay the first child. The loop below finds the root by
             // position.
-            var xnode = xdoc.CreateNode(XmlNodeType.XmlDeclaration, "", "");
+            var xnode = xdoc.CreateXmlDeclaration("1.0", "utf-8", "yes");
             xdoc.AppendChild(xnode);
             
             XmlElement root = xdoc.CreateElement("", ElementoInicial, "");

@@ -39,6 +39,7 @@ namespace WebIxtaTia
                 var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetArticulosPublicacion");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -74,6 +75,7 @@ namespace WebIxtaTia
                 var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetArticulo");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -108,6 +110,7 @@ namespace WebIxtaTia
                 var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetNoticia");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -139,6 +142,7 @@ namespace WebIxtaTia
                 var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetArticulos");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -171,6 +175,7 @@ namespace WebIxtaTia
                 var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetPagina");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -204,6 +209,7 @@ namespace WebIxtaTia
                 var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetImagen");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -237,6 +243,7 @@ namespace WebIxtaTia
                 var idr = (SqlDataReader)cn.EjecutarSpDataReader("spImagenesDatos");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -269,6 +276,7 @@ namespace WebIxtaTia
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -302,6 +310,7 @@ namespace WebIxtaTia
                 var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetObjetosPaginas");
                 var dtPaginas = new DataTable();
                 dtPaginas.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -335,6 +344,7 @@ namespace WebIxtaTia
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -369,6 +379,7 @@ namespace WebIxtaTia
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -402,6 +413,7 @@ namespace WebIxtaTia
                 var idr = (SqlDataReader)cn.EjecutarSpDataReader("sp_ADM_GetMoneda");
                 var dtCotizacion = new DataTable();
                 dtCotizacion.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -438,6 +450,7 @@ namespace WebIxtaTia
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
@@ -475,6 +488,7 @@ namespace WebIxtaTia
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
+                cn.Cerrar();
 
                 var rss = new ClsXml
                 {
