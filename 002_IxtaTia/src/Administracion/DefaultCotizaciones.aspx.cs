@@ -108,9 +108,10 @@ namespace Administracion
                        select c1;
             }            
          
-            // With no rows (the service returns nothing, or no row is dated today during trading
-            // hours) an empty copy of the columns is used, as CopyToDataTable throws on no rows.
-            DataTable dt = ((IEnumerable<DataRow>)list).Any() ? ((IEnumerable<DataRow>)list).CopyToDataTable() : dtroffex.Clone();
+            // The rows are copied into an empty table of the same columns, so no rows (the service
+            // returns nothing, or no row is dated today during trading hours) leave it empty.
+            DataTable dt = dtroffex.Clone();
+            ((IEnumerable<DataRow>)list).CopyToDataTable(dt, LoadOption.OverwriteChanges);
             int i = 0;
             //Mostramos Indice
             foreach (DataRow dr_item in dt.Rows)
