@@ -20,7 +20,7 @@ echo $! > run/sqlserver.pid
 nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox run/correo > run/smtp.log 2>&1 &
 echo $! > run/smtp.pid
 nohup fastcgi-mono-server4 --socket=tcp:127.0.0.1:9000 \
-    --applications=/:$raiz/002_IxtaTia/src,/WebIxtaTia:$raiz/003_WEBBraviRo/src/WebIxtaTia,/rofex:$raiz/stubs/rofex > run/mono.log 2>&1 &
+    --applications=/:$raiz/IxtaTia,/WebIxtaTia:$raiz/WebIxtaTia,/rofex:$raiz/stubs/rofex > run/mono.log 2>&1 &
 echo $! > run/mono.pid
 nginx -p "$raiz/" -c nginx.conf
 for i in $(seq 60); do

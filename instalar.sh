@@ -7,5 +7,5 @@ if ! dpkg -s $paquetes > /dev/null 2>&1; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $paquetes > /dev/null
 fi
-(cd 002_IxtaTia/src && npm install --no-audit --no-fund --silent)
+(cd IxtaTia && npm install --no-audit --no-fund --silent)
 dotnet restore IxtaTia.slnx -v q

@@ -1,5 +1,5 @@
--- Base de datos IxtaTia: tablas y procedimientos que usan el sitio (002_IxtaTia) y el servicio web
--- (003_WEBBraviRo). T-SQL plano, lotes separados por GO.
+-- Base de datos IxtaTia: tablas y procedimientos que usan el sitio (IxtaTia) y el servicio web
+-- (WebIxtaTia). T-SQL plano, lotes separados por GO.
 
 -- Cotizaciones
 CREATE TABLE Monedas (idMoneda int IDENTITY(1,1) PRIMARY KEY, varMoneda nvarchar(50) NOT NULL, bitActiva bit NOT NULL DEFAULT 1);
