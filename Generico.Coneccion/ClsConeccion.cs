@@ -21,9 +21,7 @@ namespace Generico.Coneccion
 
         public SqlConnection Cn
         {
-            // The getter assigns the field to itself through the setter and returns it, so reading
-            // Cn never changes the connection.
-            get { return Cn = _cn; }
+            get { return _cn; }
             set { _cn = value; }
         }
 
@@ -31,13 +29,11 @@ namespace Generico.Coneccion
         {
             _conecctionString = @"data source=.\SQLEXPRESS;integrated security=SSPI;initial catalog=IxtaTia";
 
-            var cn = new SqlConnection(_conecctionString);
-            Cn = cn;
+            Cn = new SqlConnection(_conecctionString);
         }
         public ClsConeccion(string ConeccionString)
         {
-            var cn = new SqlConnection(ConeccionString);
-            Cn = cn;
+            Cn = new SqlConnection(ConeccionString);
         }
 
         public void Abrir()
@@ -119,15 +115,7 @@ namespace Generico.Coneccion
                 comando.Parameters.Add(parametro);
             }
             _parametros.Clear();
-            try
-            {
-                return comando.ExecuteReader();
-            }
-            catch (Exception ex)
-            {
-                // The failure reaches the caller with its own message.
-                throw;
-            }
+            return comando.ExecuteReader();
         }
 
         public void AgregarParametros(string strNombre, object objValue)

@@ -44,9 +44,8 @@ namespace WEBBraviRo
             sxml.WriteStartElement(ElementoInicial);
             DataColumnCollection dts = dt.Columns;
             // With an empty table the output holds only the root element.
-            foreach (DataRow o in dt.Rows)
+            foreach (DataRow dr in dt.Rows)
             {
-                var dr = (DataRow)o;
                 CrearElemento(sxml, dts, dr, Elemento);
             }
             sxml.WriteEndElement();
@@ -90,9 +89,8 @@ namespace WEBBraviRo
 
             DataColumnCollection dts = dt.Columns;
 
-            foreach (DataRow o in dt.Rows)
+            foreach (DataRow dr in dt.Rows)
             {
-                var dr = o;
                 var element = xdoc.CreateElement("", Elemento, "");
                 ElementoXml(xdoc, dts, dr, element);
 

@@ -29,14 +29,12 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
                 // DataTable.Load reads every row into memory before the XML is built. A large
                 // result set is held in memory twice, once as rows and once as the document.
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetArticulosPublicacion");
+                var idr = cn.EjecutarSpDataReader("spGetArticulosPublicacion");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
                 cn.Cerrar();
@@ -47,7 +45,7 @@ namespace WebIxtaTia
                     Elemento = "Articulo"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtArticulos);
+                var xmlDocumento = rss.GenerarXml(dtArticulos);
 
                 return xmlDocumento.InnerXml;
 
@@ -65,14 +63,12 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
                 cn.AgregarParametros("idArticulo", id);
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetArticulo");
+                var idr = cn.EjecutarSpDataReader("spGetArticulo");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
                 cn.Cerrar();
@@ -83,7 +79,7 @@ namespace WebIxtaTia
                     Elemento = "Articulo"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtArticulos);
+                var xmlDocumento = rss.GenerarXml(dtArticulos);
 
                 return xmlDocumento.InnerXml;
 
@@ -100,14 +96,12 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
                 cn.AgregarParametros("idNoticia", id);
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetNoticia");
+                var idr = cn.EjecutarSpDataReader("spGetNoticia");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
                 cn.Cerrar();
@@ -118,7 +112,7 @@ namespace WebIxtaTia
                     Elemento = "Noticia"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtArticulos);
+                var xmlDocumento = rss.GenerarXml(dtArticulos);
 
                 return xmlDocumento.InnerXml;
 
@@ -134,12 +128,10 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetArticulos");
+                var idr = cn.EjecutarSpDataReader("spGetArticulos");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
                 cn.Cerrar();
@@ -150,7 +142,7 @@ namespace WebIxtaTia
                     Elemento = "Articulo"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtArticulos);
+                var xmlDocumento = rss.GenerarXml(dtArticulos);
 
                 return xmlDocumento.InnerXml;
             }
@@ -165,14 +157,12 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
                 cn.AgregarParametros("idPagina", id);
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetPagina");
+                var idr = cn.EjecutarSpDataReader("spGetPagina");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
                 cn.Cerrar();
@@ -183,7 +173,7 @@ namespace WebIxtaTia
                     Elemento = "Articulo"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtArticulos);
+                var xmlDocumento = rss.GenerarXml(dtArticulos);
 
                 return xmlDocumento.InnerXml;
 
@@ -199,14 +189,12 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
                 cn.AgregarParametros("idImagen", Convert.ToInt32(id));
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetImagen");
+                var idr = cn.EjecutarSpDataReader("spGetImagen");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
                 cn.Cerrar();
@@ -217,7 +205,7 @@ namespace WebIxtaTia
                     Elemento = "Imagen"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtArticulos);
+                var xmlDocumento = rss.GenerarXml(dtArticulos);
 
                 return xmlDocumento.InnerXml;
 
@@ -233,14 +221,12 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
                 // The procedure name does not follow the spGet pattern. The root and element names
                 // Imagenes/Imagen are what clients see.
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("spImagenesDatos");
+                var idr = cn.EjecutarSpDataReader("spImagenesDatos");
                 var dtArticulos = new DataTable();
                 dtArticulos.Load(idr);
                 cn.Cerrar();
@@ -251,7 +237,7 @@ namespace WebIxtaTia
                     Elemento = "Imagen"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtArticulos);
+                var xmlDocumento = rss.GenerarXml(dtArticulos);
 
                 return xmlDocumento.InnerXml;
 
@@ -267,12 +253,10 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("sp_ADM_COTIZACIONES");
+                var idr = cn.EjecutarSpDataReader("sp_ADM_COTIZACIONES");
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
@@ -284,7 +268,7 @@ namespace WebIxtaTia
                     Elemento = "Cotizacion"
                 };
                 
-                xmlDocumento = rss.GenerarXml(dtCotizacion);
+                var xmlDocumento = rss.GenerarXml(dtCotizacion);
 
                 return xmlDocumento.InnerXml;                    
 
@@ -300,14 +284,12 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
                 cn.AgregarParametros("URL", URL);
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetObjetosPaginas");
+                var idr = cn.EjecutarSpDataReader("spGetObjetosPaginas");
                 var dtPaginas = new DataTable();
                 dtPaginas.Load(idr);
                 cn.Cerrar();
@@ -318,7 +300,7 @@ namespace WebIxtaTia
                     Elemento = "Objeto"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtPaginas);
+                var xmlDocumento = rss.GenerarXml(dtPaginas);
 
                 return xmlDocumento.InnerXml;                   
 
@@ -334,13 +316,11 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("spGetMonedasActivas");
+                var idr = cn.EjecutarSpDataReader("spGetMonedasActivas");
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
@@ -352,7 +332,7 @@ namespace WebIxtaTia
                     Elemento = "Moneda"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtCotizacion);
+                var xmlDocumento = rss.GenerarXml(dtCotizacion);
 
                 return xmlDocumento.InnerXml;
 
@@ -368,14 +348,12 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
                 cn.AgregarParametros("intMoneda", Convert.ToInt32(idMoneda));
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("sp_ADM_COTIZACIONESMONEDA");
+                var idr = cn.EjecutarSpDataReader("sp_ADM_COTIZACIONESMONEDA");
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
@@ -387,7 +365,7 @@ namespace WebIxtaTia
                     Elemento = "Cotizacion"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtCotizacion);
+                var xmlDocumento = rss.GenerarXml(dtCotizacion);
 
                 return xmlDocumento.InnerXml;
 
@@ -403,14 +381,12 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
                 cn.AgregarParametros("idMoneda", Convert.ToInt32(idMoneda));
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("sp_ADM_GetMoneda");
+                var idr = cn.EjecutarSpDataReader("sp_ADM_GetMoneda");
                 var dtCotizacion = new DataTable();
                 dtCotizacion.Load(idr);
                 cn.Cerrar();
@@ -421,7 +397,7 @@ namespace WebIxtaTia
                     Elemento = "Moneda"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtCotizacion);
+                var xmlDocumento = rss.GenerarXml(dtCotizacion);
 
                 return xmlDocumento.InnerXml;
 
@@ -441,12 +417,10 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("sp_TemasSubtemas");
+                var idr = cn.EjecutarSpDataReader("sp_TemasSubtemas");
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
@@ -458,7 +432,7 @@ namespace WebIxtaTia
                     Elemento = "Menu"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtCotizacion);
+                var xmlDocumento = rss.GenerarXml(dtCotizacion);
 
                 return xmlDocumento.InnerXml;
 
@@ -478,13 +452,11 @@ namespace WebIxtaTia
         {
             try
             {
-                var xmlDocumento = new XmlDocument();
-
                 var cn = new ClsConeccion();
                 cn.Abrir();
                 cn.AgregarParametros("Seccion", Temas);
 
-                var idr = (SqlDataReader)cn.EjecutarSpDataReader("sp_GetSubtemas");
+                var idr = cn.EjecutarSpDataReader("sp_GetSubtemas");
                 var dtCotizacion = new DataTable();
 
                 dtCotizacion.Load(idr);
@@ -496,7 +468,7 @@ namespace WebIxtaTia
                     Elemento = "Menu"
                 };
 
-                xmlDocumento = rss.GenerarXml(dtCotizacion);
+                var xmlDocumento = rss.GenerarXml(dtCotizacion);
 
                 return xmlDocumento.InnerXml;
 
