@@ -19,11 +19,11 @@ namespace IxtaTia
             {
                 c.AgregarParametros("Seccion", "seccion");
                 SqlDataReader dr = c.EjecutarSpDataReader("sp_Sugeridas");
-                DataTable y = new DataTable();
-                y.Load(dr);
+                DataTable dt = new DataTable();
+                dt.Load(dr);
                               
 
-                ListView1.DataSource = y;
+                ListView1.DataSource = dt;
                 ListView1.DataBind();
             }
             finally

@@ -34,7 +34,7 @@ namespace IxtaTia
             strFecha = dias[dia] + ", " + sDia + " de " + meses[mes] + " del " + sAño + " ";
             return strFecha;
         }
-        [WebMethodAttribute(true)]
+        [WebMethod(EnableSession = true)]
         public static string strComentar()
         {
             string str = string.Empty;
@@ -49,7 +49,7 @@ namespace IxtaTia
 
        
 
-        [WebMethodAttribute(true)]
+        [WebMethod(EnableSession = true)]
         public static string Comentario(string id)
         {
             ClsConeccion Conexion = new ClsConeccion();
@@ -72,12 +72,12 @@ namespace IxtaTia
             string strComen = string.Empty;
 
             // With no comments the loop does nothing and an empty string is returned.
-            foreach (DataRow dt in dtb.Rows)
+            foreach (DataRow dr in dtb.Rows)
             {
                 // Both user name and comment text are HTML-encoded because the string is inserted
                 // into the page as markup.
-                strComen += "<div class=\"Comentario\"><div class=\"Usuario\">Usuario:" + HttpUtility.HtmlEncode(dt["Usuario"].ToString()) + "</div>";
-                strComen += "<div class=\"Comenta\">Comentario:" + HttpUtility.HtmlEncode(dt["Comentario"].ToString()) + "</div></div>";
+                strComen += "<div class=\"Comentario\"><div class=\"Usuario\">Usuario:" + HttpUtility.HtmlEncode(dr["Usuario"].ToString()) + "</div>";
+                strComen += "<div class=\"Comenta\">Comentario:" + HttpUtility.HtmlEncode(dr["Comentario"].ToString()) + "</div></div>";
             }
             return strComen;
         }

@@ -71,13 +71,13 @@ namespace IxtaTia
                     while (html.IndexOf("<img alt=\"\" src=\"http") > 0)
                     {
                         string link = html.Substring(html.IndexOf("<img alt=\"\" src=\"http") + 17);
-                        string aux2 = html.Substring(html.IndexOf("<img alt=\"\" src=\"http") + 17, (link.IndexOf("\" />")));
+                        string urlImagen = html.Substring(html.IndexOf("<img alt=\"\" src=\"http") + 17, (link.IndexOf("\" />")));
 
-                        if (aux2.IndexOf("style") > 0)
-                            aux2 = aux2.Substring(0, aux2.IndexOf("style") - 2);
+                        if (urlImagen.IndexOf("style") > 0)
+                            urlImagen = urlImagen.Substring(0, urlImagen.IndexOf("style") - 2);
 
-                        Links.Add(aux2);
-                        html = html.Replace(aux2, "cid:Imagen" + ImagenContador.ToString());
+                        Links.Add(urlImagen);
+                        html = html.Replace(urlImagen, "cid:Imagen" + ImagenContador.ToString());
 
                         ImagenContador++;
                     }
@@ -116,7 +116,6 @@ namespace IxtaTia
                     smtp.Dispose();
                     email.Dispose();
 
-                    txtEmail.Text.Trim();
                     string script = "<script> alert('Se ha registrado correctamente'); window.parent.js_ClosePopUpJquery();</script>";
 
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "Al1", script, false); 
@@ -137,12 +136,8 @@ namespace IxtaTia
 
         private Stream Link(string link)
         {
-            int BuffLength = 10000;
-
-            Byte[] buff = new byte[BuffLength];
-
-            System.Net.WebClient webCLient = new System.Net.WebClient();
-            Byte[] by = webCLient.DownloadData(link);
+            System.Net.WebClient webClient = new System.Net.WebClient();
+            Byte[] by = webClient.DownloadData(link);
 
             Stream ms = new MemoryStream(by);
 

@@ -49,14 +49,14 @@ namespace IxtaTia
             strTabla += "<td width=\"33%\">Compra </td>";
             strTabla += "<td width=\"33%\">Venta</td>";
             strTabla += "</tr>";
-            foreach (DataRow dt in dtb.Rows)
+            foreach (DataRow dr in dtb.Rows)
             {
                 strTabla += "<tr>";
                 // Values are written into the HTML without encoding, so currency names go out
                 // exactly as stored.
-                strTabla += "<td class=\"Moneda\" colspan=\"2\">" + dt["varMoneda"].ToString() + "</td>";
-                strTabla += "<td class=\"Valores\">" + dt["Compra"].ToString() + "</td>";
-                strTabla += "<td class=\"Valores\">" + dt["Venta"].ToString() + "</td>";
+                strTabla += "<td class=\"Moneda\" colspan=\"2\">" + dr["varMoneda"].ToString() + "</td>";
+                strTabla += "<td class=\"Valores\">" + dr["Compra"].ToString() + "</td>";
+                strTabla += "<td class=\"Valores\">" + dr["Venta"].ToString() + "</td>";
                 strTabla += "</tr>";
             }
             strTabla += "</table>";

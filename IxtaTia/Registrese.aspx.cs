@@ -184,32 +184,32 @@ namespace IxtaTia
                 cn.AgregarParametros("Otros", txtOtros.Text);
                 SqlDataReader dr;
                 dr = cn.EjecutarSpDataReader("sp_ADM_NewPersonasRegistrese");
-                int idueguardado = 0;
+                int retorno = 0;
                 while (dr.Read())
                 {
                     
-                    idueguardado = Convert.ToInt32(dr[0]);
+                    retorno = Convert.ToInt32(dr[0]);
                     
                 }
                 cn.Cerrar();
-                if (idueguardado == -1)
+                if (retorno == -1)
                 {
                     String cadenaalert;
                     cadenaalert = "<script> alert('No se puedo registrar ya que su casilla figura registrada.\\n Si persiste con el inconviente consultenos a traves del area de contactos');</script>";
-                    ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "Al1", cadenaalert, false);
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "Al1", cadenaalert, false);
                 }
                 else 
                 {
                     String cadenaalert;
                     cadenaalert = "<script> alert('Se ha registrado correctamente');window.location=\"http://www.portal.example\";</script>";
-                    ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "Al1", cadenaalert, false);
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "Al1", cadenaalert, false);
                 }
             }
             catch (Exception err)
             {
                 String cadenaalert;
                 cadenaalert = "<script> alert('" + HttpUtility.JavaScriptStringEncode(err.Message) + "');</script>";
-                ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "Al1", cadenaalert, false);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "Al1", cadenaalert, false);
             }
             finally
             {

@@ -20,17 +20,15 @@ namespace Administracion
             ROFEXWebService miROFEX=new ROFEXWebService();
             DataSet dsROFEX=miROFEX.Productos();
             string html="";
-            foreach (DataRow foo in dsROFEX.Tables[0].Rows)
+            foreach (DataRow dr_producto in dsROFEX.Tables[0].Rows)
             {
-                string prdId = foo["IdProducto"].ToString();
-                string prdNombre = foo["Nombre"].ToString();
+                string prdId = dr_producto["IdProducto"].ToString();
+                string prdNombre = dr_producto["Nombre"].ToString();
                 // The id is escaped for JavaScript and then for the attribute, because it ends up
                 // inside a quoted script call within an href.
                 html+="<li><a href=\"javascript:ROFEXPRODUCTOS('"+HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(prdId))+"');\">" + HttpUtility.HtmlEncode(prdNombre)+ " </a></li>";
             }
             ROFEX.InnerHtml = html;
-            // Only the local reference is dropped. The proxy is not disposed here.
-            miROFEX = null;
             //Combo Banco Historico Cotizacion
             //DDL1
             ClsConeccion cn = new ClsConeccion();
@@ -90,7 +88,7 @@ namespace Administracion
             
             DayOfWeek day = DateTime.Today.DayOfWeek;
             int hour = DateTime.Now.Hour;            
-            var list = new Object();
+            IEnumerable<DataRow> list;
             // From 10:00 to 18:59 on a weekday (hour <= 18 takes in the whole 18th hour), only
             // rows dated today or later are kept. Outside those hours every row is listed, so the
             // last session's prices stay visible.
@@ -111,8 +109,7 @@ namespace Administracion
             // The rows are copied into an empty table of the same columns, so no rows (the service
             // returns nothing, or no row is dated today during trading hours) leave it empty.
             DataTable dt = dtroffex.Clone();
-            ((IEnumerable<DataRow>)list).CopyToDataTable(dt, LoadOption.OverwriteChanges);
-            int i = 0;
+            list.CopyToDataTable(dt, LoadOption.OverwriteChanges);
             //Mostramos Indice
             foreach (DataRow dr_item in dt.Rows)
             {
@@ -147,7 +144,6 @@ namespace Administracion
                     string Volumen = dr_item["Volumen"].ToString().Length > 0 ? (Convert.ToDecimal(dr_item["Volumen"].ToString())/unidadProducto(idProducto)).ToString("N0") : "---";
                     html = html + "<tr height=\"20px\"><td class=\"Titulo\">" + HttpUtility.HtmlEncode(Posicion) + "</td><td>" + precio + "</td><td>" + ajuste + "</td><td>" + variacion + "</td><td>" + variacionp + "</td>";
                     html = html + "<td>" + Volumen + "</td><td class=\"Titulo1\">" + HttpUtility.HtmlEncode(Fecha) + " </TD></tr>";
-                    i++;
                 }
             }
             html = html + "<tr><td></td><td></td><td></td><td></td><td></td><td></td><td></td></tr></table>";

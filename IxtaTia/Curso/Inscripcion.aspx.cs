@@ -31,7 +31,7 @@ namespace IxtaTia.Curso
             lCon.AgregarParametros("Publicidad", "");
             lCon.AgregarParametros("Comentarios", "");
             lCon.AgregarParametros("Telefono", txtTelefono.Text);
-            lCon.AgregarParametros("Evento", hdCurso.Value.ToString());
+            lCon.AgregarParametros("Evento", hdCurso.Value);
             lCon.AgregarParametros("MedioPago", "Deposito");
             lCon.AgregarParametros("EstadoPago", "Pendiente");
 

@@ -53,7 +53,7 @@ namespace IxtaTia.Mercados
         {
             try
             {
-                string strEstacionamiento = "";
+                string strSql = "";
                 string where = "";
                 int indice = Convert.ToInt32( idProducto );
                 if( fecha.Length > 0 )
@@ -65,16 +65,16 @@ namespace IxtaTia.Mercados
                     where = "Fecha = (Select max(fecha) from dbo.RosFin where Indice =  " + indice + ")";
                 }
 
-                strEstacionamiento = " Select FideiComiso, Serie, Empresa, Sector, Convert(varchar(10),FechaColocacion,103) [Fecha Colocación],  ValorNegociable [Valor Negociable], ";
-                strEstacionamiento += " Moneda, MontoEmitido [Monto Emitido], TasaCorte [Tasa Corte], SobreOferta [Sobre Oferta], Calificacion Calificación, ";
-                strEstacionamiento += " Duracion Duración, PorcentajeSubOrdinacion [% SubOrdinación] From RosFin ";
+                strSql = " Select FideiComiso, Serie, Empresa, Sector, Convert(varchar(10),FechaColocacion,103) [Fecha Colocación],  ValorNegociable [Valor Negociable], ";
+                strSql += " Moneda, MontoEmitido [Monto Emitido], TasaCorte [Tasa Corte], SobreOferta [Sobre Oferta], Calificacion Calificación, ";
+                strSql += " Duracion Duración, PorcentajeSubOrdinacion [% SubOrdinación] From RosFin ";
                
-                strEstacionamiento = strEstacionamiento + " Where Indice = " + indice;
-                strEstacionamiento = strEstacionamiento + " and " + where;
+                strSql = strSql + " Where Indice = " + indice;
+                strSql = strSql + " and " + where;
 
                 ClsConeccion conexion = new ClsConeccion( );
                 conexion.Abrir( );
-                SqlDataReader resultado = conexion.EjecutarSqlDataReader( strEstacionamiento );
+                SqlDataReader resultado = conexion.EjecutarSqlDataReader( strSql );
                 DataTable tbl = new DataTable();
                 tbl.Load( resultado );
                 conexion.Cerrar( );

@@ -52,7 +52,7 @@ namespace IxtaTia.Mercados
 
             try
             {
-                string strEstacionamiento = "";
+                string strSql = "";
                 string where = "";
 
                 if (fecha.Length > 0)
@@ -64,26 +64,26 @@ namespace IxtaTia.Mercados
                     where = "";
                 }
 
-                strEstacionamiento = " SELECT I.varDescripcion TASA, ";
-                strEstacionamiento += " CONVERT(varchar(10),T.Fecha,103) AS FECHA, ";
-                strEstacionamiento += " T.UltimoCierre as [ULTIMO CIERRE], ";
-                strEstacionamiento += " T.AnteriorCierre [ANTERIOR],  ";
-                strEstacionamiento += " T.Variacion VARIACIÓN ";
-                strEstacionamiento += " FROM Tasas T ";
+                strSql = " SELECT I.varDescripcion TASA, ";
+                strSql += " CONVERT(varchar(10),T.Fecha,103) AS FECHA, ";
+                strSql += " T.UltimoCierre as [ULTIMO CIERRE], ";
+                strSql += " T.AnteriorCierre [ANTERIOR],  ";
+                strSql += " T.Variacion VARIACIÓN ";
+                strSql += " FROM Tasas T ";
                 SqlDataReader resultado;
-                strEstacionamiento += " INNER JOIN Indice I on T.Indice = I.intIndice ";
-                strEstacionamiento += " INNER JOIN ( SELECT T.Indice, ";
-                strEstacionamiento += " \t\t\tMAX(Fecha) Fecha ";
-                strEstacionamiento += " FROM Tasas T ";
-                strEstacionamiento += where; //Condición para Fecha
-                strEstacionamiento += " GROUP BY T.Indice ";
-                strEstacionamiento += " ) TMax ON T.Indice = TMax.Indice ";
-                strEstacionamiento += " \t\t\tAND T.Fecha = TMax.Fecha ";
+                strSql += " INNER JOIN Indice I on T.Indice = I.intIndice ";
+                strSql += " INNER JOIN ( SELECT T.Indice, ";
+                strSql += " \t\t\tMAX(Fecha) Fecha ";
+                strSql += " FROM Tasas T ";
+                strSql += where; //Condición para Fecha
+                strSql += " GROUP BY T.Indice ";
+                strSql += " ) TMax ON T.Indice = TMax.Indice ";
+                strSql += " \t\t\tAND T.Fecha = TMax.Fecha ";
 
                 ClsConeccion conexion = new ClsConeccion();
                 conexion.Abrir();
 
-                resultado = conexion.EjecutarSqlDataReader(strEstacionamiento);
+                resultado = conexion.EjecutarSqlDataReader(strSql);
                 DataTable tbl = new DataTable();
                 tbl.Load(resultado);
                 conexion.Cerrar();
