@@ -1,8 +1,6 @@
 using System;
-using System.Data.SqlClient;
 using System.Web.Services;
 using System.ComponentModel;
-using System.Xml;
 using WEBBraviRo;
 using System.Data;
 
